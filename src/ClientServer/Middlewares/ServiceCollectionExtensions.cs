@@ -1,18 +1,20 @@
 using ClientService.AdditionalCostSection;
-using ClientService.AlometalSection;
-using ClientService.AlometalSection.HandlerSegment;
-using ClientService.AlometalSection.HandlerSegment.HandlerSettings;
-using ClientService.AlometalSection.RSSegment;
-using ClientService.AlometalSection.RSSegment.RSSettings;
-using ClientService.AlometalSection.SecuritSegment;
-using ClientService.AlometalSection.SecuritSegment.SecuritSettings;
-using ClientService.AlometalSection.UPVCSegment;
-using ClientService.AlometalSection.UPVCSegment.UPVCSettings;
+using ClientService.EldalioSection;
+using ClientService.EldalioSection.HandlerSegment;
+using ClientService.EldalioSection.HandlerSegment.HandlerSettings;
+using ClientService.EldalioSection.RSSegment;
+using ClientService.EldalioSection.RSSegment.RSSettings;
+using ClientService.EldalioSection.SecuritSegment;
+using ClientService.EldalioSection.SecuritSegment.SecuritSettings;
+using ClientService.EldalioSection.UPVCSegment;
+using ClientService.EldalioSection.UPVCSegment.UPVCSettings;
 using ClientService.ClientSection;
 using ClientService.ClientUserSection;
 using ClientService.CustomerSection;
 using ClientService.CustomerSection.Helper;
 using ClientService.ExpenseSection;
+using ClientService.MovingFurnitureSection;
+using ClientService.MovingFurnitureSection.Lookup;
 using ClientService.ProductSection;
 using ClientService.ProductSection.Helper;
 using ClientService.SellerSection;
@@ -53,6 +55,7 @@ namespace ClientServer.Middlewares
             services.AddScoped<IClientBankService, ClientBankService>();
             services.AddScoped<IDailyJournalService, DailyJournalService>();
             services.AddScoped<IClientMoneyTransferService, ClientMoneyTransferService>();
+            services.AddScoped<IClientMoneyTransactionCategoryService, ClientMoneyTransactionCategoryService>();
 
             #endregion
 
@@ -230,6 +233,15 @@ namespace ClientServer.Middlewares
             #endregion
             #region AdditionalCost
             services.AddScoped<IAdditionalCostService, AdditionalCostService>();
+
+            #endregion
+            #region MovingFurniture
+            services.AddScoped<IMovingFurnitureService, MovingFurnitureService>();
+            services.AddScoped<IMovingFurniturePriceListService, MovingFurniturePriceListService>();
+            services.AddScoped<IFurnitureTypeService, FurnitureTypeService>();
+            services.AddScoped<IMachineService, MachineService>();
+            services.AddScoped<IWorkerService, WorkerService>();
+            services.AddScoped<IMovingFurnitureStatusService, MovingFurnitureStatusService>();
 
             #endregion
             // Returning the collection lets further registrations be chained after this call.

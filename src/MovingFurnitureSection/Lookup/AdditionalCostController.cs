@@ -1,5 +1,5 @@
-using ClientModel.MovingFurnitureSection.Lookup;
-using ClientService.MovingFurnitureSection.Lookup; 
+using ClientModel.ShipmentSection;
+using ClientService.AdditionalCostSection;
 
 namespace ClientServer.Controllers.MovingFurnitureSection.Lookup;
 

@@ -1,0 +1,4 @@
+namespace ClientModel.ClientUserSection
+{
+    public class ClientUserViewModel { }
+}

@@ -1,0 +1,6 @@
+namespace ClientModel.EldalioSection.RSSegment.Assay
+{
+    public class RSAssayViewModel : BaseViewModel { }
+
+    public class RSAssayItemViewModel { }
+}

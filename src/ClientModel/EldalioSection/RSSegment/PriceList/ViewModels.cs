@@ -1,0 +1,4 @@
+namespace ClientModel.EldalioSection.RSSegment.PriceList
+{
+    public class RSPriceListViewModel : BaseViewModel { }
+}

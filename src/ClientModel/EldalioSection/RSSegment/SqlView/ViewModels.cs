@@ -1,0 +1,6 @@
+namespace ClientModel.EldalioSection.RSSegment.SqlView
+{
+    public class SV_RSPriceListViewModel { }
+
+    public class SV_RSAssayViewModel { }
+}

@@ -1,0 +1,8 @@
+namespace ClientModel.EldalioSection.UPVCSegment.Assay
+{
+    public class UPVCAssayViewModel : BaseViewModel { }
+
+    public class UPVCAssayItemViewModel { }
+
+    public class UPVCAssayItemProductViewModel { }
+}

@@ -1,0 +1,6 @@
+namespace ClientModel.EldalioSection.UPVCSegment.PriceList
+{
+    public class UPVCPriceListViewModel : BaseViewModel { }
+
+    public class UPVCPriceListItemViewModel { }
+}

@@ -1,0 +1,4 @@
+namespace ClientModel.EldalioSection.UPVCSegment.SqlView
+{
+    public class SV_UPVCPriceListViewModel { }
+}

@@ -1,0 +1,7 @@
+namespace ClientModel.EldalioSection
+{
+    public class AssayStatusViewModel : BaseViewModel
+    {
+        public string Name { get; set; }
+    }
+}

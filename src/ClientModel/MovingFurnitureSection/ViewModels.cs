@@ -1,0 +1,6 @@
+namespace ClientModel.MovingFurnitureSection
+{
+    public class MovingFurnitureViewModel : BaseViewModel { }
+
+    public class MovingFurniturePriceListViewModel : BaseViewModel { }
+}

@@ -1,0 +1,31 @@
+namespace ClientModel.ProductSection
+{
+    public class ProductCategoryViewModel : BaseViewModel
+    {
+        public string Name { get; set; }
+        public int? ParentId { get; set; }
+    }
+
+    public class ProductViewModel : BaseViewModel { }
+
+    public class ManufacturerViewModel : BaseViewModel
+    {
+        public string Name { get; set; }
+    }
+
+    public class UnitViewModel : BaseViewModel
+    {
+        public string Name { get; set; }
+    }
+
+    public class ProductUnitViewModel { }
+
+    public class ProductSimpleModel { }
+
+    public class ProductPriceTypeViewModel : BaseViewModel
+    {
+        public string Name { get; set; }
+    }
+
+    public class ProductPriceViewModel { }
+}

@@ -1,0 +1,4 @@
+namespace ClientModel.SellerSection
+{
+    public class SellerViewModel : BaseViewModel { }
+}

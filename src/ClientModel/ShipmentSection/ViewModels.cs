@@ -1,0 +1,12 @@
+namespace ClientModel.ShipmentSection
+{
+    public class ShipmentCostViewModel : BaseViewModel
+    {
+        public string Name { get; set; }
+    }
+
+    public class AdditionalCostViewModel : BaseViewModel
+    {
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace ClientModel.StockTransactionSection.Invoice
+{
+    public class PurchaseInvoiceViewModel { }
+
+    public class PurchaseInvoiceItemViewModel { }
+
+    public class ReturnedPurchaseInvoiceViewModel { }
+
+    public class ReturnedPurchaseInvoiceItemViewModel { }
+}

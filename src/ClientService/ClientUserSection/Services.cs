@@ -1,0 +1,10 @@
+namespace ClientService.ClientUserSection
+{
+    public interface IAuthenticateService { }
+
+    public class AuthenticateService : IAuthenticateService { }
+
+    public interface IClientUserService { }
+
+    public class ClientUserService : IClientUserService { }
+}

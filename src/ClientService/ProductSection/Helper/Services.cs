@@ -1,0 +1,6 @@
+namespace ClientService.ProductSection.Helper
+{
+    public interface IProductHelper { }
+
+    public class ProductHelper : IProductHelper { }
+}

@@ -1,0 +1,6 @@
+namespace ClientService.SellerSection.Helper
+{
+    public interface ISellerHelper { }
+
+    public class SellerHelper : ISellerHelper { }
+}

@@ -1,0 +1,6 @@
+namespace ClientService.SupplierSection.Helper
+{
+    public interface ISuppliersStatisticsHelper { }
+
+    public class SuppliersStatisticsHelper : ISuppliersStatisticsHelper { }
+}

@@ -1,0 +1,4 @@
+namespace Log.IPInfoSection
+{
+    public class IPInfoModel { }
+}

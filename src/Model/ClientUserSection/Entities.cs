@@ -1,0 +1,6 @@
+namespace Model.ClientUserSection
+{
+    public class ClientUser { }
+
+    public class ClientUserRefreshToken { }
+}

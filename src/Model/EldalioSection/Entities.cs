@@ -1,0 +1,7 @@
+namespace Model.EldalioSection
+{
+    public class AssayStatus : BaseEntity
+    {
+        public string Name { get; set; }
+    }
+}

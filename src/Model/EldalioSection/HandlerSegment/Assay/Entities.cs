@@ -1,0 +1,8 @@
+namespace Model.EldalioSection.HandlerSegment.Assay
+{
+    public class HandlerAssay : BaseEntity { }
+
+    public class HandlerAssayItem { }
+
+    public class HandlerProductAssay { }
+}

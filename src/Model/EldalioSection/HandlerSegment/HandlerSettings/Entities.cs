@@ -1,0 +1,7 @@
+namespace Model.EldalioSection.HandlerSegment.HandlerSettings
+{
+    public class HandlerUnit : BaseEntity
+    {
+        public string Name { get; set; }
+    }
+}

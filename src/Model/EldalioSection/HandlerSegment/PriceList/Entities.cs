@@ -1,0 +1,8 @@
+namespace Model.EldalioSection.HandlerSegment.PriceList
+{
+    public class HandlerPriceList : BaseEntity { }
+
+    public class HandlerPriceListItem { }
+
+    public class HandlerProductPriceListItem { }
+}

@@ -1,0 +1,6 @@
+namespace Model.EldalioSection.RSSegment.Assay
+{
+    public class RSAssay : BaseEntity { }
+
+    public class RSAssayItem { }
+}

@@ -1,0 +1,4 @@
+namespace Model.EldalioSection.RSSegment.PriceList
+{
+    public class RSPriceList : BaseEntity { }
+}

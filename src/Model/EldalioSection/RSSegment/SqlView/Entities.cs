@@ -1,0 +1,6 @@
+namespace Model.EldalioSection.RSSegment.SqlView
+{
+    public class SV_RSPriceList { }
+
+    public class SV_RSAssay { }
+}

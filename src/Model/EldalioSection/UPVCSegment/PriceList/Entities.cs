@@ -1,0 +1,6 @@
+namespace Model.EldalioSection.UPVCSegment.PriceList
+{
+    public class UPVCPriceList : BaseEntity { }
+
+    public class UPVCPriceListItem { }
+}

@@ -1,0 +1,4 @@
+namespace Model.EldalioSection.UPVCSegment.SqlView
+{
+    public class SV_UPVCPriceList { }
+}

@@ -1,0 +1,6 @@
+namespace Model.MovingFurnitureSection
+{
+    public class MovingFurniture : BaseEntity { }
+
+    public class MovingFurniturePriceList : BaseEntity { }
+}

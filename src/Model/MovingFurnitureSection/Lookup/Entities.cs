@@ -1,0 +1,19 @@
+namespace Model.MovingFurnitureSection.Lookup
+{
+    public class FurnitureType : BaseEntity
+    {
+        public string Name { get; set; }
+    }
+
+    public class Machine : BaseEntity
+    {
+        public string Name { get; set; }
+    }
+
+    public class Worker : BaseEntity
+    {
+        public string Name { get; set; }
+    }
+
+    public class MovingFurnitureStatus : BaseLookup { }
+}

@@ -1,0 +1,4 @@
+namespace Model.SellerSection
+{
+    public class Seller : BaseEntity { }
+}

@@ -1,0 +1,12 @@
+namespace Model.ShipmentSection
+{
+    public class ShipmentCost : BaseEntity
+    {
+        public string Name { get; set; }
+    }
+
+    public class AdditionalCost : BaseEntity
+    {
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Model.StockTransactionSection.Sales
+{
+    public class SalesBill { }
+
+    public class SalesBillItem { }
+
+    public class ReturnedSalesBill { }
+
+    public class ReturnedSalesBillItem { }
+}

@@ -1,0 +1,4 @@
+namespace Mongo.Precalculated.Customer
+{
+    public class CustomerMongo { }
+}
