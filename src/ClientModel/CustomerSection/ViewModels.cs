@@ -1,6 +1,11 @@
 namespace ClientModel.CustomerSection
 {
-    public class CustomerViewModel { }
+    public class CustomerViewModel : BaseViewModel
+    {
+        public string Name { get; set; }
+        public string Email { get; set; }
+        public string Mobile { get; set; }
+    }
 
     public class CustomerMoneyTransactionViewModel { }
 
