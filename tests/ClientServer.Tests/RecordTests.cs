@@ -38,6 +38,22 @@ namespace ClientServer.Tests
         }
 
         [Fact]
+        public async Task EveryRecordControllerOfTheGenericActionsInsertsAndLists()
+        {
+            var names = new[] { "Manufacturer", "ProductCategory", "ProductPriceType", "StockDocumentClassification", "SupplierCompany",
+                "ClientMoneyTransactionCategory", "ExpenseCategory", "ShipmentCost", "AdditionalCost", "AssayStatus", "UPVCGlassType",
+                "UPVCUnitColor", "UPVCUnitType", "SilkType", "AsbisarType", "SecuritColor", "SecuritGlassType", "SecuritUnit",
+                "SecuritUnitType", "AccessoriesStairs", "RSMotorType", "RSRemoteType", "RSUnit", "RSUnitType", "RSUploadType",
+                "HandlerUnit", "FurnitureType", "Machine", "Worker" };
+            var http = web.Client(web.NewClientId(), names.SelectMany(All).ToArray());
+            foreach (var name in names)
+            {
+                Assert.True((await http.PostAsJsonAsync(name + "/insert", new { Name = "n" })).IsSuccessStatusCode, name);
+                Assert.Single(await http.GetFromJsonAsync<List<UnitViewModel>>(name + "/getall"));
+            }
+        }
+
+        [Fact]
         public async Task AnotherClientNeitherSeesNorChangesTheRecords()
         {
             var unit = await web.Client(web.NewClientId(), All("Unit")).PostAsJsonAsync("Unit/insert", new { Name = "kg" }).Read<UnitViewModel>();
@@ -67,6 +83,8 @@ namespace ClientServer.Tests
             Assert.NotEmpty(states);
             Assert.All(states, s => Assert.Equal(1, s.CountryId));
             Assert.True((await http.GetFromJsonAsync<List<StateViewModel>>("State/getall")).Count > states.Count);
+            foreach (var name in new[] { "HeardAboutUs", "MovingFurnitureStatus", "Town", "Township" })
+                Assert.NotEmpty(await http.GetFromJsonAsync<List<CountryViewModel>>(name + "/getall"));
         }
 
         [Fact]

@@ -317,6 +317,22 @@ namespace ClientServer.Middlewares
             //////////////////////////////// seller mapping//////////////////////////
             CreateMap<SellerViewModel, Seller>()
          .ReverseMap();
+
+            CreateMap<Model.ClientSection.ClientMoneyTransactionCategory, ClientMoneyTransactionCategoryViewModel>()
+           .ReverseMap();
+
+            CreateMap<Model.MovingFurnitureSection.MovingFurniture, ClientModel.MovingFurnitureSection.MovingFurnitureViewModel>()
+           .ReverseMap();
+            CreateMap<Model.MovingFurnitureSection.MovingFurniturePriceList, ClientModel.MovingFurnitureSection.MovingFurniturePriceListViewModel>()
+           .ReverseMap();
+            CreateMap<Model.MovingFurnitureSection.Lookup.FurnitureType, ClientModel.MovingFurnitureSection.Lookup.FurnitureTypeViewModel>()
+           .ReverseMap();
+            CreateMap<Model.MovingFurnitureSection.Lookup.Machine, ClientModel.MovingFurnitureSection.Lookup.MachineViewModel>()
+           .ReverseMap();
+            CreateMap<Model.MovingFurnitureSection.Lookup.Worker, ClientModel.MovingFurnitureSection.Lookup.WorkerViewModel>()
+           .ReverseMap();
+            CreateMap<Model.MovingFurnitureSection.Lookup.MovingFurnitureStatus, ClientModel.MovingFurnitureSection.Lookup.MovingFurnitureStatusViewModel>()
+           .ReverseMap();
         }
     }
 }
