@@ -11,25 +11,4 @@ namespace ClientService.SupplierSection
     {
         public SupplierCompanyService(ApplicationDbContext db, IMapper mapper) : base(db, mapper) { }
     }
-
-    public interface ISupplierBankCheckService : IBaseBusinessService<SupplierBankCheck, SupplierBankCheckViewModel> { }
-
-    public class SupplierBankCheckService : BaseBusinessService<SupplierBankCheck, SupplierBankCheckViewModel>, ISupplierBankCheckService
-    {
-        public SupplierBankCheckService(ApplicationDbContext db, IMapper mapper) : base(db, mapper) { }
-    }
-
-    public interface ISupplierService : IBaseBusinessService<Supplier, SupplierViewModel> { }
-
-    public class SupplierService : BaseBusinessService<Supplier, SupplierViewModel>, ISupplierService
-    {
-        public SupplierService(ApplicationDbContext db, IMapper mapper) : base(db, mapper) { }
-    }
-
-    public interface ISupplierMoneyTransactionService : IBaseBusinessService<SupplierMoneyTransaction, SupplierMoneyTransactionViewModel> { }
-
-    public class SupplierMoneyTransactionService : BaseBusinessService<SupplierMoneyTransaction, SupplierMoneyTransactionViewModel>, ISupplierMoneyTransactionService
-    {
-        public SupplierMoneyTransactionService(ApplicationDbContext db, IMapper mapper) : base(db, mapper) { }
-    }
 }

@@ -1,6 +1,11 @@
 namespace Model.ExpenseSection
 {
-    public class Expense : BaseEntity { }
+    public class Expense : BaseEntity
+    {
+        public int ExpenseCategoryId { get; set; }
+        public DateOnly Date { get; set; }
+        public decimal Amount { get; set; }
+    }
 
     public class ExpenseCategory : BaseEntity
     {

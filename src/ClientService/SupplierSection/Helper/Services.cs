@@ -1,6 +1,0 @@
-namespace ClientService.SupplierSection.Helper
-{
-    public interface ISuppliersStatisticsHelper { }
-
-    public class SuppliersStatisticsHelper : ISuppliersStatisticsHelper { }
-}
