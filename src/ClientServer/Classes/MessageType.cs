@@ -1,0 +1,10 @@
+namespace ClientServer
+{
+    public enum MessageType
+    {
+        Loading,
+        Error,
+        Success,
+        Warning
+    }
+}
