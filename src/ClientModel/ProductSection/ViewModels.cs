@@ -6,7 +6,10 @@ namespace ClientModel.ProductSection
         public int? ParentId { get; set; }
     }
 
-    public class ProductViewModel : BaseViewModel { }
+    public class ProductViewModel : BaseViewModel
+    {
+        public string Name { get; set; }
+    }
 
     public class ManufacturerViewModel : BaseViewModel
     {

@@ -1,4 +1,7 @@
 namespace ClientModel.SellerSection
 {
-    public class SellerViewModel : BaseViewModel { }
+    public class SellerViewModel : BaseViewModel
+    {
+        public string Name { get; set; }
+    }
 }

@@ -7,7 +7,10 @@ namespace ClientModel.SupplierSection
 
     public class SupplierMoneyTransactionViewModel : BaseViewModel { }
 
-    public class SupplierViewModel : BaseViewModel { }
+    public class SupplierViewModel : BaseViewModel
+    {
+        public string Name { get; set; }
+    }
 
     public class SupplierBankCheckViewModel : BaseViewModel { }
 }

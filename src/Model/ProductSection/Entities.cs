@@ -6,7 +6,10 @@ namespace Model.ProductSection
         public int? ParentId { get; set; }
     }
 
-    public class Product : BaseEntity { }
+    public class Product : BaseEntity
+    {
+        public string Name { get; set; }
+    }
 
     public class Manufacturer : BaseEntity
     {

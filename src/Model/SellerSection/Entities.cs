@@ -1,4 +1,7 @@
 namespace Model.SellerSection
 {
-    public class Seller : BaseEntity { }
+    public class Seller : BaseEntity
+    {
+        public string Name { get; set; }
+    }
 }

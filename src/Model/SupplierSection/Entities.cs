@@ -7,7 +7,10 @@ namespace Model.SupplierSection
 
     public class SupplierMoneyTransaction : BaseEntity { }
 
-    public class Supplier : BaseEntity { }
+    public class Supplier : BaseEntity
+    {
+        public string Name { get; set; }
+    }
 
     public class SupplierBankCheck : BaseEntity { }
 }
