@@ -20,17 +20,18 @@ namespace ClientServer
             try
             {
                 //run the back end of this repository: dotnet <built dll> --urls URL
-                backEnd = new Process();
-                backEnd.StartInfo = new ProcessStartInfo("dotnet", "\"" + Settings.Default.BackEndDll + "\" --urls " + Settings.Default.BackEndURL)
+                Process process = new Process();
+                process.StartInfo = new ProcessStartInfo("dotnet", "\"" + Settings.Default.BackEndDll + "\" --urls " + Settings.Default.BackEndURL)
                 {
                     WorkingDirectory = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Settings.Default.BackEndDir)),
                     UseShellExecute = false,
                     RedirectStandardOutput = true,
                     RedirectStandardError = true
                 };
-                backEnd.OutputDataReceived += backEnd_DataReceived;
-                backEnd.ErrorDataReceived += backEnd_DataReceived;
-                backEnd.Start();
+                process.OutputDataReceived += backEnd_DataReceived;
+                process.ErrorDataReceived += backEnd_DataReceived;
+                process.Start();
+                backEnd = process;
                 backEnd.BeginOutputReadLine();
                 backEnd.BeginErrorReadLine();
                 lblAddress.Text = "Back end: " + Settings.Default.BackEndURL;
