@@ -150,6 +150,8 @@ namespace ClientServer.Middlewares
            .ReverseMap();
             CreateMap<OrderRequestItem, OrderRequestItemViewModel>()
            .ReverseMap();
+            CreateMap<StockBalance, StockBalanceViewModel>();
+            CreateMap<StockTransactionLog, StockTransactionLogViewModel>();
 
             ///////////////////////////////// alometl mapping ////////////////////////////
             CreateMap<Model.EldalioSection.UPVCSegment.UPVCSettings.UPVCUnit, UPVCUnitViewModel>()
