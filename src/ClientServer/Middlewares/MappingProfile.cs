@@ -20,6 +20,8 @@ using ClientModel.ClientSection;
 using ClientModel.ClientUserSection;
 using ClientModel.CustomerSection;
 using ClientModel.ExpenseSection;
+using ClientModel.MovingFurnitureSection;
+using ClientModel.MovingFurnitureSection.Lookup;
 using ClientModel.ProductSection;
 using ClientModel.SellerSection;
 using ClientModel.ShipmentSection;
@@ -32,6 +34,8 @@ using Core.Model.ClientSection;
 using Core.Security;
 using Log.IPInfoSection;
 using Model.ExpenseSection;
+using Model.MovingFurnitureSection;
+using Model.MovingFurnitureSection.Lookup;
 using Model.ProductSection;
 using Model.SellerSection;
 using Model.ShipmentSection;
@@ -313,6 +317,15 @@ namespace ClientServer.Middlewares
 
             CreateMap<AdditionalCostViewModel, AdditionalCost>()
          .ReverseMap();
+
+            //////////////////////////////// moving furniture mapping//////////////////////////
+            CreateMap<MovingFurnitureViewModel, MovingFurniture>().ReverseMap();
+            CreateMap<MovingFurnitureItemViewModel, MovingFurnitureItem>().ReverseMap();
+            CreateMap<MovingFurniturePriceListViewModel, MovingFurniturePriceList>().ReverseMap();
+            CreateMap<FurnitureTypeViewModel, FurnitureType>().ReverseMap();
+            CreateMap<MachineViewModel, Machine>().ReverseMap();
+            CreateMap<WorkerViewModel, Worker>().ReverseMap();
+            CreateMap<MovingFurnitureStatusViewModel, MovingFurnitureStatus>().ReverseMap();
 
             //////////////////////////////// seller mapping//////////////////////////
             CreateMap<SellerViewModel, Seller>()

@@ -13,6 +13,8 @@ namespace ClientModel.MovingFurnitureSection.Lookup
     public class WorkerViewModel : BaseViewModel
     {
         public string Name { get; set; }
+        public string Mobile { get; set; }
+        public string Email { get; set; }
     }
 
     public class MovingFurnitureStatusViewModel

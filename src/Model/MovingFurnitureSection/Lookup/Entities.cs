@@ -13,6 +13,8 @@ namespace Model.MovingFurnitureSection.Lookup
     public class Worker : BaseEntity
     {
         public string Name { get; set; }
+        public string Mobile { get; set; }
+        public string Email { get; set; }
     }
 
     public class MovingFurnitureStatus : BaseLookup { }
