@@ -21,11 +21,9 @@ namespace ClientService.MovingFurnitureSection
 
         private IQueryable<int> TypesNamed(string term) => db.Set<FurnitureType>().Where(x => x.Name.Contains(term)).Select(x => x.Id);
 
-        public Task<SearchResponseViewModel> Search(MovingFurniturePriceListSearchModel model, int clientId, string clientUserId)
-        {
-            return Page<MovingFurniturePriceListViewModel>(Query(clientId).Where(x => (model.FurnitureTypeId == null || x.FurnitureTypeId == model.FurnitureTypeId)
+        public Task<SearchResponseViewModel> Search(MovingFurniturePriceListSearchModel model, int clientId, string clientUserId) =>
+            Page<MovingFurniturePriceListViewModel>(Query(clientId).Where(x => (model.FurnitureTypeId == null || x.FurnitureTypeId == model.FurnitureTypeId)
                 && (string.IsNullOrEmpty(model.Term) || TypesNamed(model.Term).Contains(x.FurnitureTypeId))), model);
-        }
 
         public override async Task<List<MovingFurniturePriceListViewModel>> SearchByTrem(string term, string includeIds, int clientId, string clientUserId)
         {

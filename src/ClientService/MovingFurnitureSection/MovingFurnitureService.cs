@@ -47,28 +47,23 @@ namespace ClientService.MovingFurnitureSection
         /// <summary>Prices the items and sets the total; false when a furniture type has no price.</summary>
         private async Task<bool> Price(MovingFurnitureViewModel model, int clientId)
         {
-            var prices = new Dictionary<int, decimal>();
-            foreach (var p in await db.Set<MovingFurniturePriceList>().Where(x => x.ClientId == clientId).OrderBy(x => x.Id).ToListAsync())
-                prices[p.FurnitureTypeId] = p.Price;
+            var prices = await db.Set<MovingFurniturePriceList>().Where(x => x.ClientId == clientId).OrderByDescending(x => x.Id).ToListAsync();
             foreach (var item in model.Items ??= new())
             {
-                if (!prices.TryGetValue(item.FurnitureTypeId, out var price))
+                var price = prices.FirstOrDefault(x => x.FurnitureTypeId == item.FurnitureTypeId);
+                if (price == null)
                     return false;
-                (item.Id, item.Price) = (0, price);
+                (item.Id, item.Price) = (0, price.Price);
             }
             model.Total = model.Items.Sum(x => x.Count * x.Price) + (await Of<AdditionalCost>(model.AdditionalCostIds ??= new(), clientId)).Sum(x => x.Price);
             return true;
         }
 
-        public override async Task<MovingFurnitureViewModel> Insert(MovingFurnitureViewModel model, int clientId, string clientUserId)
-        {
-            return await Price(model, clientId) ? await base.Insert(model, clientId, clientUserId) : null;
-        }
+        public override async Task<MovingFurnitureViewModel> Insert(MovingFurnitureViewModel model, int clientId, string clientUserId) =>
+            await Price(model, clientId) ? await base.Insert(model, clientId, clientUserId) : null;
 
-        public override async Task<MovingFurnitureViewModel> Edit(MovingFurnitureViewModel model, int clientId, string clientUserId, string fnChilds = null)
-        {
-            return await Price(model, clientId) ? await base.Edit(model, clientId, clientUserId, fnChilds) : null;
-        }
+        public override async Task<MovingFurnitureViewModel> Edit(MovingFurnitureViewModel model, int clientId, string clientUserId, string fnChilds = null) =>
+            await Price(model, clientId) ? await base.Edit(model, clientId, clientUserId, fnChilds) : null;
 
         public async Task<MovingFurnitureViewModel> LightEdit(MovingFurnitureViewModel model, int clientId, string clientUserId)
         {
@@ -81,18 +76,13 @@ namespace ClientService.MovingFurnitureSection
             return mapper.Map<MovingFurnitureViewModel>(entity);
         }
 
-        public Task<SearchResponseViewModel> Search(MovingFurnitureSearchModel model, int clientId, string clientUserId)
-        {
-            return Page<MovingFurnitureViewModel>(Query(clientId).Where(x => (model.CustomerId == null || x.CustomerId == model.CustomerId)
+        public Task<SearchResponseViewModel> Search(MovingFurnitureSearchModel model, int clientId, string clientUserId) =>
+            Page<MovingFurnitureViewModel>(Query(clientId).Where(x => (model.CustomerId == null || x.CustomerId == model.CustomerId)
                 && (model.MovingFurnitureStatusId == null || x.MovingFurnitureStatusId == model.MovingFurnitureStatusId)
                 && (model.FromDate == null || x.ExecuteDate >= model.FromDate) && (model.ToDate == null || x.ExecuteDate.Date <= model.ToDate)), model);
-        }
 
-        public async Task<string> ExportReport(int id, int clientId, string clientUserId)
-        {
-            var m = await Query(clientId).FirstOrDefaultAsync(x => x.Id == id);
-            return m == null ? null : await Report(m);
-        }
+        public async Task<string> ExportReport(int id, int clientId, string clientUserId) =>
+            await Query(clientId).FirstOrDefaultAsync(x => x.Id == id) is { } m ? await Report(m) : null;
 
         private async Task<string> Report(MovingFurniture m)
         {
@@ -113,15 +103,11 @@ namespace ClientService.MovingFurnitureSection
                 new (string, object)[] { ("Total", m.Total) });
         }
 
-        public async Task<bool> SendPDFClient(int id, string scheme, string host, int clientId, string clientUserId)
-        {
-            return await Send(id, scheme, host, clientId, async m => new() { (await CustomerOf(m))?.Email });
-        }
+        public Task<bool> SendPDFClient(int id, string scheme, string host, int clientId, string clientUserId) =>
+            Send(id, scheme, host, clientId, async m => new() { (await CustomerOf(m))?.Email });
 
-        public async Task<bool> SendPDFWorker(int id, string scheme, string host, int clientId, string clientUserId)
-        {
-            return await Send(id, scheme, host, clientId, async m => (await Of<Worker>(m.WorkerIds, clientId)).Select(x => x.Email).ToList());
-        }
+        public Task<bool> SendPDFWorker(int id, string scheme, string host, int clientId, string clientUserId) =>
+            Send(id, scheme, host, clientId, async m => (await Of<Worker>(m.WorkerIds, clientId)).Select(x => x.Email).ToList());
 
         /// <summary>E-mails each address a link to the moving's report; false when there is no moving or no address.</summary>
         private async Task<bool> Send(int id, string scheme, string host, int clientId, Func<MovingFurniture, Task<List<string>>> to)

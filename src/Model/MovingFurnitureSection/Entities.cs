@@ -6,9 +6,10 @@ namespace Model.MovingFurnitureSection
     public class MovingFurniture : BaseEntity
     {
         public int CustomerId { get; set; }
-        /// <summary>The wall-clock time of the job, kept without a time zone.</summary>
+        /// <summary>The wall-clock time of the job, kept without a time zone (whatever zone the client gave).</summary>
         [Column(TypeName = "timestamp")]
-        public DateTime ExecuteDate { get; set; }
+        public DateTime ExecuteDate { get => executeDate; set => executeDate = DateTime.SpecifyKind(value, DateTimeKind.Unspecified); }
+        private DateTime executeDate;
         public string Origin { get; set; }
         public string Destination { get; set; }
         public int MovingFurnitureStatusId { get; set; }
