@@ -7,6 +7,9 @@ using Model;
 
 // The base controller keeps uploads and reports under the working directory's wwwroot, so the
 // static files are served from there.
+// Dates are kept as the client gives them, without a time zone.
+AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
+
 var webRoot = Directory.CreateDirectory(Path.Combine(Directory.GetCurrentDirectory(), "wwwroot")).FullName;
 var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, WebRootPath = webRoot });
 
