@@ -12,10 +12,6 @@ namespace ClientService.StockTransactionSection
         public OrderRequestService(ApplicationDbContext db, IMapper mapper) : base(db, mapper) { }
     }
 
-    public interface IPurchaseInvoiceService { }
-
-    public class PurchaseInvoiceService : IPurchaseInvoiceService { }
-
     public interface IStockDocumentClassificationService : IBaseBusinessService<StockDocumentClassification, StockDocumentClassificationViewModel> { }
 
     public class StockDocumentClassificationService : BaseBusinessService<StockDocumentClassification, StockDocumentClassificationViewModel>, IStockDocumentClassificationService
@@ -43,16 +39,4 @@ namespace ClientService.StockTransactionSection
     {
         public StockTransferService(ApplicationDbContext db, IMapper mapper) : base(db, mapper) { }
     }
-
-    public interface IReturnedPurchaseInvoiceService { }
-
-    public class ReturnedPurchaseInvoiceService : IReturnedPurchaseInvoiceService { }
-
-    public interface ISalesBillService { }
-
-    public class SalesBillService : ISalesBillService { }
-
-    public interface IReturnedSalesBillService { }
-
-    public class ReturnedSalesBillService : IReturnedSalesBillService { }
 }

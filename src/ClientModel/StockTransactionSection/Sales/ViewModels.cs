@@ -1,10 +1,28 @@
+using ClientModel.StockTransactionSection.Invoice;
+
 namespace ClientModel.StockTransactionSection.Sales
 {
-    public class SalesBillViewModel { }
+    public class SalesBillViewModel : InvoiceViewModel<SalesBillItemViewModel>
+    {
+        public int CustomerId { get; set; }
+        public int SellerId { get; set; }
+    }
 
-    public class SalesBillItemViewModel { }
+    public class SalesBillItemViewModel : InvoiceItemViewModel { }
 
-    public class ReturnedSalesBillViewModel { }
+    public class ReturnedSalesBillViewModel : InvoiceViewModel<ReturnedSalesBillItemViewModel>
+    {
+        public int SalesBillId { get; set; }
+    }
 
-    public class ReturnedSalesBillItemViewModel { }
+    public class ReturnedSalesBillItemViewModel : InvoiceItemViewModel { }
+
+    /// <summary>Bills of the customer and seller (returns: of their bills).</summary>
+    public class SalesBillSearchModel : InvoiceSearchModel
+    {
+        public int? CustomerId { get; set; }
+        public int? SellerId { get; set; }
+    }
+
+    public class ReturnedSalesBillSearchModel : SalesBillSearchModel { }
 }

@@ -1,0 +1,193 @@
+using System.Linq.Expressions;
+using System.Text.RegularExpressions;
+using AutoMapper;
+using ClientModel.StockTransactionSection.Invoice;
+using ClientModel.StockTransactionSection.Sales;
+using Core.Model;
+using Microsoft.EntityFrameworkCore;
+using Model;
+using Model.CustomerSection;
+using Model.ProductSection;
+using Model.SellerSection;
+using Model.StockTransactionSection.Invoice;
+using Model.StockTransactionSection.Sales;
+using Model.SupplierSection;
+
+namespace ClientService.StockTransactionSection
+{
+    /// <summary>Purchase and sales documents, read, saved, replaced and deleted with their items.</summary>
+    public abstract class InvoiceService<T1, T2, TItem>(ApplicationDbContext db, IMapper mapper)
+        : BaseBusinessService<T1, T2>(db, mapper) where T1 : InvoiceDocument<TItem> where T2 : class where TItem : InvoiceItem
+    {
+        protected override IQueryable<T1> Query(int clientId) => base.Query(clientId).Include(x => x.Items);
+
+        /// <summary>The documents of the party filter in the date range, with the code.</summary>
+        protected Task<SearchResponseViewModel> Search(InvoiceSearchModel m, int clientId, Expression<Func<T1, bool>> party) =>
+            Page<T2>(Query(clientId).Where(party).Where(x => (m.FromDate == null || x.Date >= m.FromDate)
+                && (m.ToDate == null || x.Date <= m.ToDate) && (m.Code == null || x.Code == m.Code)), m);
+
+        protected Task<string> Name<T>(int? id) where T : BaseEntity =>
+            db.Set<T>().Where(x => x.Id == id).Select(x => EF.Property<string>(x, "Name")).FirstOrDefaultAsync();
+
+        /// <summary>The report's header lines that name the document's parties.</summary>
+        protected virtual async Task<List<(string, object)>> Parties(T1 d) => [];
+
+        /// <summary>The PDF of the document (null when there is none), on pages of that size.</summary>
+        protected async Task<string> Report(int id, int clientId, string form, double width, double height)
+        {
+            var d = await Query(clientId).FirstOrDefaultAsync(x => x.Id == id);
+            if (d == null)
+                return null;
+            var rows = new List<object[]>();
+            foreach (var i in d.Items)
+                rows.Add([await Name<Product>(i.ProductId), i.Quantity, i.UnitPrice, i.Quantity * i.UnitPrice]);
+            var header = new List<(string, object)> { ("Code", d.Code), ("Date", d.Date), ("Stock", d.ClientStockId), ("Branch", d.ClientBranchId) };
+            header.AddRange(await Parties(d));
+            return ReportHelper.Write(clientId, $"{typeof(T1).Name}-{id}{form}", Regex.Replace(typeof(T1).Name, "(?<=.)([A-Z])", " $1"),
+                header, ["Product", "Quantity", "Unit price", "Price"], rows, [("Total", d.Total)], width, height);
+        }
+
+        public Task<string> ExportReport(int id, int clientId, string clientUserId) =>
+            Report(id, clientId, "", ReportHelper.A4Width, ReportHelper.A4Height);
+
+        #region Stock movements
+
+        /// <summary>1 when the document brings its items into its stock, -1 when it takes them out.</summary>
+        protected abstract int Sign { get; }
+
+        /// <summary>Written with the stock log helper (issue 4).</summary>
+        public Task RebuildLog(int clientId, string clientUserId) => Task.CompletedTask;
+
+        #endregion
+    }
+
+    /// <summary>
+    /// Returns of a purchase invoice or a sales bill (TO): each product's quantity may not pass
+    /// what is still returnable of it, or the return is not saved.
+    /// </summary>
+    public abstract class ReturnService<T1, T2, TItem, TO, TOItem>(ApplicationDbContext db, IMapper mapper)
+        : InvoiceService<T1, T2, TItem>(db, mapper) where T1 : InvoiceDocument<TItem> where T2 : class where TItem : InvoiceItem
+        where TO : InvoiceDocument<TOItem> where TOItem : InvoiceItem
+    {
+        private static readonly string Key = typeof(TO).Name + "Id";
+
+        /// <summary>The original with each item's quantity still returnable: bought or sold, less what its returns but this one took.</summary>
+        protected async Task<TO> Returnable(Expression<Func<TO, bool>> which, int returnId, int clientId)
+        {
+            var o = await db.Set<TO>().AsNoTracking().Include(x => x.Items).Where(x => x.ClientId == clientId).FirstOrDefaultAsync(which);
+            if (o != null)
+                foreach (var r in await Query(clientId).AsNoTracking().Where(x => EF.Property<int>(x, Key) == o.Id && x.Id != returnId).SelectMany(x => x.Items).ToListAsync())
+                    foreach (var i in o.Items.Where(i => i.ProductId == r.ProductId))
+                    {
+                        var taken = Math.Min(i.Quantity, r.Quantity);
+                        (i.Quantity, r.Quantity) = (i.Quantity - taken, r.Quantity - taken);
+                    }
+            return o;
+        }
+
+        private async Task<bool> Fits(T2 model, int clientId)
+        {
+            var r = mapper.Map<T1>(model);
+            var o = await Returnable(x => x.Id == (int)db.Entry(r).Property(Key).CurrentValue, r.Id, clientId);
+            return o != null && r.Items.GroupBy(i => i.ProductId).All(g => g.Sum(i => i.Quantity) <= o.Items.Where(i => i.ProductId == g.Key).Sum(i => i.Quantity));
+        }
+
+        public override async Task<T2> Insert(T2 model, int clientId, string clientUserId) =>
+            await Fits(model, clientId) ? await base.Insert(model, clientId, clientUserId) : null;
+
+        public override async Task<T2> Edit(T2 model, int clientId, string clientUserId, string fnChilds = null) =>
+            await Fits(model, clientId) ? await base.Edit(model, clientId, clientUserId, fnChilds) : null;
+    }
+
+    public interface IPurchaseInvoiceService : IBaseBusinessService<PurchaseInvoice, PurchaseInvoiceViewModel>
+    {
+        Task<SearchResponseViewModel> Search(PurchaseInvoiceSearchModel model, int clientId, string clientUserId);
+        Task<string> ExportReport(int id, int clientId, string clientUserId);
+        Task RebuildLog(int clientId, string clientUserId);
+    }
+
+    public class PurchaseInvoiceService(ApplicationDbContext db, IMapper mapper)
+        : InvoiceService<PurchaseInvoice, PurchaseInvoiceViewModel, PurchaseInvoiceItem>(db, mapper), IPurchaseInvoiceService
+    {
+        protected override int Sign => 1;
+
+        public Task<SearchResponseViewModel> Search(PurchaseInvoiceSearchModel m, int clientId, string clientUserId) =>
+            Search(m, clientId, x => m.SupplierId == null || x.SupplierId == m.SupplierId);
+
+        protected override async Task<List<(string, object)>> Parties(PurchaseInvoice d) => [("Supplier", await Name<Supplier>(d.SupplierId))];
+    }
+
+    public interface IReturnedPurchaseInvoiceService : IBaseBusinessService<ReturnedPurchaseInvoice, ReturnedPurchaseInvoiceViewModel>
+    {
+        Task<PurchaseInvoiceViewModel> CheckReturnedPurchaseInvoice(int purchaseInvoiceCode, int clientBranchId, int clientId, string clientUserId);
+        Task<SearchResponseViewModel> Search(ReturnedPurchaseInvoiceSearchModel model, int clientId, string clientUserId);
+        Task RebuildLog(int clientId, string clientUserId);
+    }
+
+    public class ReturnedPurchaseInvoiceService(ApplicationDbContext db, IMapper mapper)
+        : ReturnService<ReturnedPurchaseInvoice, ReturnedPurchaseInvoiceViewModel, ReturnedPurchaseInvoiceItem, PurchaseInvoice, PurchaseInvoiceItem>(db, mapper),
+        IReturnedPurchaseInvoiceService
+    {
+        protected override int Sign => -1;
+
+        public async Task<PurchaseInvoiceViewModel> CheckReturnedPurchaseInvoice(int code, int clientBranchId, int clientId, string clientUserId) =>
+            mapper.Map<PurchaseInvoiceViewModel>(await Returnable(x => x.Code == code && x.ClientBranchId == clientBranchId, 0, clientId));
+
+        public Task<SearchResponseViewModel> Search(ReturnedPurchaseInvoiceSearchModel m, int clientId, string clientUserId) =>
+            Search(m, clientId, x => m.SupplierId == null || db.Set<PurchaseInvoice>().Any(i => i.Id == x.PurchaseInvoiceId && i.SupplierId == m.SupplierId));
+    }
+
+    public interface ISalesBillService : IBaseBusinessService<SalesBill, SalesBillViewModel>
+    {
+        Task<SearchResponseViewModel> Search(SalesBillSearchModel model, int clientId, string clientUserId);
+        Task<string> ExportReport(int id, int clientId, string clientUserId);
+        Task<string> ExportA5Report(int id, int clientId, string clientUserId);
+        Task<string> ExportReceiptReport(int id, int clientId, string clientUserId);
+        Task RebuildLog(int clientId, string clientUserId);
+    }
+
+    public class SalesBillService(ApplicationDbContext db, IMapper mapper)
+        : InvoiceService<SalesBill, SalesBillViewModel, SalesBillItem>(db, mapper), ISalesBillService
+    {
+        protected override int Sign => -1;
+
+        public Task<SearchResponseViewModel> Search(SalesBillSearchModel m, int clientId, string clientUserId) =>
+            Search(m, clientId, x => (m.CustomerId == null || x.CustomerId == m.CustomerId) && (m.SellerId == null || x.SellerId == m.SellerId));
+
+        protected override async Task<List<(string, object)>> Parties(SalesBill d) =>
+            [("Customer", await Name<Customer>(d.CustomerId)), ("Seller", await Name<Seller>(d.SellerId))];
+
+        public Task<string> ExportA5Report(int id, int clientId, string clientUserId) =>
+            Report(id, clientId, "-A5", ReportHelper.A5Width, ReportHelper.A5Height);
+
+        public Task<string> ExportReceiptReport(int id, int clientId, string clientUserId) =>
+            Report(id, clientId, "-Receipt", ReportHelper.ReceiptWidth, 0);
+    }
+
+    public interface IReturnedSalesBillService : IBaseBusinessService<ReturnedSalesBill, ReturnedSalesBillViewModel>
+    {
+        Task<SalesBillViewModel> CheckReturnedSalesBill(int salesBillCode, int clientBranchId, int clientId, string clientUserId);
+        Task<string> ExportReport(int id, int clientId, string clientUserId);
+        Task<SearchResponseViewModel> Search(ReturnedSalesBillSearchModel model, int clientId, string clientUserId);
+        Task RebuildLog(int clientId, string clientUserId);
+    }
+
+    public class ReturnedSalesBillService(ApplicationDbContext db, IMapper mapper)
+        : ReturnService<ReturnedSalesBill, ReturnedSalesBillViewModel, ReturnedSalesBillItem, SalesBill, SalesBillItem>(db, mapper), IReturnedSalesBillService
+    {
+        protected override int Sign => 1;
+
+        public async Task<SalesBillViewModel> CheckReturnedSalesBill(int code, int clientBranchId, int clientId, string clientUserId) =>
+            mapper.Map<SalesBillViewModel>(await Returnable(x => x.Code == code && x.ClientBranchId == clientBranchId, 0, clientId));
+
+        public Task<SearchResponseViewModel> Search(ReturnedSalesBillSearchModel m, int clientId, string clientUserId) =>
+            Search(m, clientId, x => (m.CustomerId == null && m.SellerId == null) || db.Set<SalesBill>().Any(b => b.Id == x.SalesBillId
+                && (m.CustomerId == null || b.CustomerId == m.CustomerId) && (m.SellerId == null || b.SellerId == m.SellerId)));
+
+        protected override async Task<List<(string, object)>> Parties(ReturnedSalesBill d)
+        {
+            var bill = await db.Set<SalesBill>().FirstOrDefaultAsync(x => x.Id == d.SalesBillId);
+            return [("Sales bill", bill?.Code), ("Customer", await Name<Customer>(bill?.CustomerId)), ("Seller", await Name<Seller>(bill?.SellerId))];
+        }
+    }
+}
