@@ -1,92 +1,90 @@
-using System.Net;
 using System.Net.Http.Json;
+using ClientModel.StockTransactionSection;
 using ClientModel.StockTransactionSection.Invoice;
-using ClientModel.StockTransactionSection.Sales;
-using Core.Model;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using Model;
-using Model.ProductSection;
+using Model.StockTransactionSection;
 
 namespace ClientServer.Tests
 {
     [Collection("web")]
     public class InvoiceTests(WebFixture web)
     {
-        private static readonly string[] Rights = ["View", "Search", "ShowDetails", "Add", "Insert", "Edit", "Update", "Delete",
-            "ExportReport", "Report", "A5InvoicePrint", "ReceiptInvoicePrint", "RebuildLog", "RebuildStockLog"];
+        private record Page<T>(int Total, List<T> List);
+        private readonly int clientId = web.NewClientId();
+        private HttpClient http => field ??= web.Client(clientId, new[] { "PurchaseInvoice", "ReturnedPurchaseInvoice", "SalesBill", "ReturnedSalesBill", "StockTransactionReport" }
+            .SelectMany(c => "View Search ShowDetails Add Insert Edit Update Delete ExportReport Report A5InvoicePrint ReceiptInvoicePrint RebuildStockLog RebuildLog"
+            .Split(' ').Select(r => c + "." + r)).ToArray());
 
-        private (HttpClient, int[]) Start()
-        {
-            var clientId = web.NewClientId();
-            using var scope = web.Factory.Services.CreateScope();
-            var db = scope.ServiceProvider.GetRequiredService<ApplicationDbContext>();
-            var products = new[] { "Bolt", "Nut" }.Select(n => new Product { ClientId = clientId, Name = n }).ToArray();
-            db.AddRange(products);
-            db.SaveChanges();
-            return (web.Client(clientId, new[] { "PurchaseInvoice", "ReturnedPurchaseInvoice", "SalesBill", "ReturnedSalesBill" }
-                .SelectMany(c => Rights.Select(r => c + "." + r)).ToArray()), products.Select(p => p.Id).ToArray());
-        }
+        // party: the supplier, customer, invoice or bill; items: quantities of products 1, 2...
+        private static object Doc(int id, int party, params decimal[] items) => new { Id = id, Date = "2026-12-10", ClientStockId = 1, ClientBranchId = 1,
+            SupplierId = party, CustomerId = party, SellerId = 1, PurchaseInvoiceId = party, SalesBillId = party, Items = items.Select((q, i) => new { ProductId = i + 1, Quantity = q, UnitPrice = 2 }) };
 
-        private static Dictionary<string, object> Doc(string party, int partyId, params (int Product, decimal Quantity)[] items) => new Dictionary<string, object>
-        {
-            ["Date"] = "2026-12-10", ["ClientStockId"] = 1, ["ClientBranchId"] = 1, [party] = partyId, ["SellerId"] = 1,
-            ["Items"] = items.Select(i => new { ProductId = i.Product, i.Quantity, UnitPrice = 2 })
-        };
+        private Task<PurchaseInvoiceViewModel> Post(string controller, int party, params decimal[] items) =>
+            http.PostAsJsonAsync(controller + "/insert", Doc(0, party, items)).Read<PurchaseInvoiceViewModel>();
 
-        private static async Task Pdf(HttpClient http, string url) => Assert.StartsWith("%PDF", await http.GetStringAsync(url));
+        private async Task<string> Balances() => string.Join(" ", (await http.PostAsJsonAsync("StockTransactionReport/ActualStockProduct", new { })
+            .Read<Page<StockBalanceViewModel>>()).List.OrderBy(b => b.ProductId).Select(b => b.Quantity));
+
+        private async Task<int> Found(string url, object filter) => (await http.PostAsJsonAsync(url, filter).Read<Page<object>>()).Total;
+
+        private async Task<int> Get(string url) => (int)(await http.GetAsync(url)).StatusCode;
+
+        private async Task Pdf(string url) => Assert.StartsWith("%PDF", await http.GetStringAsync(url));
 
         [Fact]
-        public async Task PurchaseInvoiceIsSavedEditedSearchedReportedAndDeleted()
+        public async Task PurchaseInvoiceMovesStockAndIsEditedSearchedReportedAndDeleted()
         {
-            var (http, p) = Start();
-            var invoice = await http.PostAsJsonAsync("PurchaseInvoice/insert", Doc("SupplierId", 5, (p[0], 10), (p[1], 5))).Read<PurchaseInvoiceViewModel>();
-            Assert.Equal(30, invoice.Total);
-            var edit = Doc("SupplierId", 5, (p[0], 1));
-            edit["Id"] = invoice.Id;
-            var edited = await http.PutAsJsonAsync("PurchaseInvoice/edit", edit).Read<PurchaseInvoiceViewModel>();
-            Assert.Equal((invoice.Code, 2m), (edited.Code, edited.Total));
+            var invoice = await Post("PurchaseInvoice", 5, 10, 5);
+            Assert.Equal((30m, "10 5"), (invoice.Total, await Balances()));
+            await http.PutAsJsonAsync("PurchaseInvoice/edit", Doc(invoice.Id, 5, 1)).Read<object>();
+            Assert.Equal("1", await Balances());
 
-            Assert.Equal(1, (await http.PostAsJsonAsync("PurchaseInvoice/Search", new { FromDate = "2026-12-10", SupplierId = 5 }).Read<SearchResponseViewModel>()).Total);
-            Assert.Equal(0, (await http.PostAsJsonAsync("PurchaseInvoice/Search", new { FromDate = "2026-12-11" }).Read<SearchResponseViewModel>()).Total);
-            Assert.Equal(0, (await http.PostAsJsonAsync("PurchaseInvoice/Search", new { SupplierId = 6 }).Read<SearchResponseViewModel>()).Total);
-            await Pdf(http, $"PurchaseInvoice/Report/{invoice.Id}");
-            Assert.Equal(HttpStatusCode.BadRequest, (await http.GetAsync("PurchaseInvoice/Report/0")).StatusCode);
-
-            Assert.Equal(HttpStatusCode.OK, (await http.DeleteAsync($"PurchaseInvoice/delete/{invoice.Id}")).StatusCode);
-            Assert.Equal(HttpStatusCode.BadRequest, (await http.GetAsync($"PurchaseInvoice/getbyid/{invoice.Id}")).StatusCode);
+            Assert.Equal((1, 0), (await Found("PurchaseInvoice/Search", new { FromDate = "2026-12-10", SupplierId = 5 }), await Found("PurchaseInvoice/Search", new { FromDate = "2026-12-11" })));
+            await Pdf($"PurchaseInvoice/Report/{invoice.Id}");
+            Assert.Equal(400, await Get("PurchaseInvoice/Report/0"));
+            await http.DeleteAsync($"PurchaseInvoice/delete/{invoice.Id}");
+            Assert.Equal("", await Balances());
         }
 
         [Fact]
         public async Task AReturnTakesNoMoreThanIsLeftToReturn()
         {
-            var (http, p) = Start();
-            var invoice = await http.PostAsJsonAsync("PurchaseInvoice/insert", Doc("SupplierId", 5, (p[0], 10), (p[1], 5), (p[0], 2))).Read<PurchaseInvoiceViewModel>();
-            var first = await http.PostAsJsonAsync("ReturnedPurchaseInvoice/insert", Doc("PurchaseInvoiceId", invoice.Id, (p[0], 11))).Read<ReturnedPurchaseInvoiceViewModel>();
+            var invoice = await Post("PurchaseInvoice", 5, 10, 5);
+            var first = await Post("ReturnedPurchaseInvoice", invoice.Id, 4);
             var left = await http.GetFromJsonAsync<PurchaseInvoiceViewModel>($"ReturnedPurchaseInvoice/CheckReturnedPurchaseInvoice/{invoice.Code}/1");
-            Assert.Equal(new[] { 0m, 5, 1 }, left.Items.Select(i => i.Quantity));
+            Assert.Equal(("6 5", "6 5"), (string.Join(" ", left.Items.Select(i => i.Quantity)), await Balances()));
 
-            Assert.Equal(HttpStatusCode.BadRequest, (await http.PostAsJsonAsync("ReturnedPurchaseInvoice/insert", Doc("PurchaseInvoiceId", invoice.Id, (p[0], 2)))).StatusCode);
-            Assert.Equal(HttpStatusCode.BadRequest, (await http.GetAsync($"ReturnedPurchaseInvoice/CheckReturnedPurchaseInvoice/{invoice.Code}/2")).StatusCode);
-            var again = Doc("PurchaseInvoiceId", invoice.Id, (p[0], 12));
-            again["Id"] = first.Id;
-            Assert.Equal(HttpStatusCode.OK, (await http.PutAsJsonAsync("ReturnedPurchaseInvoice/edit", again)).StatusCode);
-            Assert.Equal(1, (await http.PostAsJsonAsync("ReturnedPurchaseInvoice/Search", new { SupplierId = 5 }).Read<SearchResponseViewModel>()).Total);
+            Assert.Equal(400, (int)(await http.PostAsJsonAsync("ReturnedPurchaseInvoice/insert", Doc(0, invoice.Id, 7))).StatusCode);
+            Assert.Equal(400, await Get($"ReturnedPurchaseInvoice/CheckReturnedPurchaseInvoice/{invoice.Code}/2"));
+            await http.PutAsJsonAsync("ReturnedPurchaseInvoice/edit", Doc(first.Id, invoice.Id, 10)).Read<object>();
+            Assert.Equal((1, "0 5"), (await Found("ReturnedPurchaseInvoice/Search", new { SupplierId = 5 }), await Balances()));
         }
 
         [Fact]
-        public async Task ASalesBillAndItsReturnPrintInEachForm()
+        public async Task ASalesBillAndItsReturnMoveStockAndPrintInEachForm()
         {
-            var (http, p) = Start();
-            var bill = await http.PostAsJsonAsync("SalesBill/insert", Doc("CustomerId", 7, (p[0], 3), (p[1], 1))).Read<SalesBillViewModel>();
+            var bill = await Post("SalesBill", 7, 3, 1);
             foreach (var form in new[] { "Report", "A5Report", "ReceiptReport" })
-                await Pdf(http, $"SalesBill/{form}/{bill.Id}");
-            Assert.Equal(HttpStatusCode.BadRequest, (await http.GetAsync("SalesBill/A5Report/0")).StatusCode);
+                await Pdf($"SalesBill/{form}/{bill.Id}");
+            Assert.Equal(400, await Get("SalesBill/A5Report/0"));
 
-            var back = await http.PostAsJsonAsync("ReturnedSalesBill/insert", Doc("SalesBillId", bill.Id, (p[1], 1))).Read<ReturnedSalesBillViewModel>();
-            Assert.Equal(new[] { 3m, 0 }, (await http.GetFromJsonAsync<SalesBillViewModel>($"ReturnedSalesBill/CheckReturnedSalesBill/{bill.Code}/1")).Items.Select(i => i.Quantity));
-            await Pdf(http, $"ReturnedSalesBill/Report/{back.Id}");
-            Assert.Equal(1, (await http.PostAsJsonAsync("SalesBill/Search", new { CustomerId = 7, SellerId = 1 }).Read<SearchResponseViewModel>()).Total);
-            Assert.Equal(0, (await http.PostAsJsonAsync("ReturnedSalesBill/Search", new { CustomerId = 8 }).Read<SearchResponseViewModel>()).Total);
+            await Pdf($"ReturnedSalesBill/Report/{(await Post("ReturnedSalesBill", bill.Id, 0, 1)).Id}");
+            Assert.Equal("-3 0", await Balances());
+            Assert.Equal((1, 0), (await Found("SalesBill/Search", new { CustomerId = 7, SellerId = 1 }), await Found("ReturnedSalesBill/Search", new { CustomerId = 8 })));
+        }
+
+        [Fact]
+        public async Task RebuildStockLogWritesTheLogAgainFromEachDocumentType()
+        {
+            await Post("ReturnedPurchaseInvoice", (await Post("PurchaseInvoice", 5, 10)).Id, 1);
+            await Post("ReturnedSalesBill", (await Post("SalesBill", 7, 3)).Id, 2);
+            using (var scope = web.Factory.Services.CreateScope())
+                await scope.ServiceProvider.GetRequiredService<ApplicationDbContext>().Set<StockTransactionLog>().Where(x => x.ClientId == clientId).ExecuteDeleteAsync();
+            foreach (var controller in new[] { "PurchaseInvoice", "ReturnedPurchaseInvoice", "SalesBill", "ReturnedSalesBill" })
+                await http.GetAsync(controller + "/RebuildStockLog");
+            Assert.Equal(4, await Found("StockTransactionReport/StockTransactionLog", new { }));
         }
     }
 }

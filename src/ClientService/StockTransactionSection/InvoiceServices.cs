@@ -1,6 +1,8 @@
 using System.Linq.Expressions;
 using System.Text.RegularExpressions;
 using AutoMapper;
+using ClientService.StockTransactionSection.Helper;
+using ClientModel.StockTransactionSection;
 using ClientModel.StockTransactionSection.Invoice;
 using ClientModel.StockTransactionSection.Sales;
 using Core.Model;
@@ -15,16 +17,16 @@ using Model.SupplierSection;
 
 namespace ClientService.StockTransactionSection
 {
-    /// <summary>Purchase and sales documents, read, saved, replaced and deleted with their items.</summary>
-    public abstract class InvoiceService<T1, T2, TItem>(ApplicationDbContext db, IMapper mapper)
-        : BaseBusinessService<T1, T2>(db, mapper) where T1 : InvoiceDocument<TItem> where T2 : class where TItem : InvoiceItem
+    /// <summary>
+    /// Purchase and sales documents with their items; a save writes their movements in the stock log:
+    /// each item's quantity into the document's stock (Sign 1) or out of it (Sign -1).
+    /// </summary>
+    public abstract class InvoiceService<T1, T2, TItem>(ApplicationDbContext db, IMapper mapper, IStockTransactionLogHelper log)
+        : StockLogDocumentService<T1, T2>(db, mapper, log) where T1 : InvoiceDocument<TItem> where T2 : class where TItem : InvoiceItem
     {
-        protected override IQueryable<T1> Query(int clientId) => base.Query(clientId).Include(x => x.Items);
+        protected abstract int Sign { get; }
 
-        /// <summary>The documents of the party filter in the date range, with the code.</summary>
-        protected Task<SearchResponseViewModel> Search(InvoiceSearchModel m, int clientId, Expression<Func<T1, bool>> party) =>
-            Page<T2>(Query(clientId).Where(party).Where(x => (m.FromDate == null || x.Date >= m.FromDate)
-                && (m.ToDate == null || x.Date <= m.ToDate) && (m.Code == null || x.Code == m.Code)), m);
+        protected override IEnumerable<(int, int, decimal)> Moves(T1 d) => d.Items.Select(i => (d.ClientStockId, i.ProductId, Sign * i.Quantity));
 
         protected Task<string> Name<T>(int? id) where T : BaseEntity =>
             db.Set<T>().Where(x => x.Id == id).Select(x => EF.Property<string>(x, "Name")).FirstOrDefaultAsync();
@@ -49,24 +51,14 @@ namespace ClientService.StockTransactionSection
 
         public Task<string> ExportReport(int id, int clientId, string clientUserId) =>
             Report(id, clientId, "", ReportHelper.A4Width, ReportHelper.A4Height);
-
-        #region Stock movements
-
-        /// <summary>1 when the document brings its items into its stock, -1 when it takes them out.</summary>
-        protected abstract int Sign { get; }
-
-        /// <summary>Written with the stock log helper (issue 4).</summary>
-        public Task RebuildLog(int clientId, string clientUserId) => Task.CompletedTask;
-
-        #endregion
     }
 
     /// <summary>
     /// Returns of a purchase invoice or a sales bill (TO): each product's quantity may not pass
     /// what is still returnable of it, or the return is not saved.
     /// </summary>
-    public abstract class ReturnService<T1, T2, TItem, TO, TOItem>(ApplicationDbContext db, IMapper mapper)
-        : InvoiceService<T1, T2, TItem>(db, mapper) where T1 : InvoiceDocument<TItem> where T2 : class where TItem : InvoiceItem
+    public abstract class ReturnService<T1, T2, TItem, TO, TOItem>(ApplicationDbContext db, IMapper mapper, IStockTransactionLogHelper log)
+        : InvoiceService<T1, T2, TItem>(db, mapper, log) where T1 : InvoiceDocument<TItem> where T2 : class where TItem : InvoiceItem
         where TO : InvoiceDocument<TOItem> where TOItem : InvoiceItem
     {
         private static readonly string Key = typeof(TO).Name + "Id";
@@ -99,33 +91,31 @@ namespace ClientService.StockTransactionSection
             await Fits(model, clientId) ? await base.Edit(model, clientId, clientUserId, fnChilds) : null;
     }
 
-    public interface IPurchaseInvoiceService : IBaseBusinessService<PurchaseInvoice, PurchaseInvoiceViewModel>
+    public interface IPurchaseInvoiceService : IStockLogDocumentService<PurchaseInvoice, PurchaseInvoiceViewModel>
     {
         Task<SearchResponseViewModel> Search(PurchaseInvoiceSearchModel model, int clientId, string clientUserId);
         Task<string> ExportReport(int id, int clientId, string clientUserId);
-        Task RebuildLog(int clientId, string clientUserId);
     }
 
-    public class PurchaseInvoiceService(ApplicationDbContext db, IMapper mapper)
-        : InvoiceService<PurchaseInvoice, PurchaseInvoiceViewModel, PurchaseInvoiceItem>(db, mapper), IPurchaseInvoiceService
+    public class PurchaseInvoiceService(ApplicationDbContext db, IMapper mapper, IStockTransactionLogHelper log)
+        : InvoiceService<PurchaseInvoice, PurchaseInvoiceViewModel, PurchaseInvoiceItem>(db, mapper, log), IPurchaseInvoiceService
     {
         protected override int Sign => 1;
 
         public Task<SearchResponseViewModel> Search(PurchaseInvoiceSearchModel m, int clientId, string clientUserId) =>
-            Search(m, clientId, x => m.SupplierId == null || x.SupplierId == m.SupplierId);
+            Search(m, Query(clientId).Where(x => m.SupplierId == null || x.SupplierId == m.SupplierId));
 
         protected override async Task<List<(string, object)>> Parties(PurchaseInvoice d) => [("Supplier", await Name<Supplier>(d.SupplierId))];
     }
 
-    public interface IReturnedPurchaseInvoiceService : IBaseBusinessService<ReturnedPurchaseInvoice, ReturnedPurchaseInvoiceViewModel>
+    public interface IReturnedPurchaseInvoiceService : IStockLogDocumentService<ReturnedPurchaseInvoice, ReturnedPurchaseInvoiceViewModel>
     {
         Task<PurchaseInvoiceViewModel> CheckReturnedPurchaseInvoice(int purchaseInvoiceCode, int clientBranchId, int clientId, string clientUserId);
         Task<SearchResponseViewModel> Search(ReturnedPurchaseInvoiceSearchModel model, int clientId, string clientUserId);
-        Task RebuildLog(int clientId, string clientUserId);
     }
 
-    public class ReturnedPurchaseInvoiceService(ApplicationDbContext db, IMapper mapper)
-        : ReturnService<ReturnedPurchaseInvoice, ReturnedPurchaseInvoiceViewModel, ReturnedPurchaseInvoiceItem, PurchaseInvoice, PurchaseInvoiceItem>(db, mapper),
+    public class ReturnedPurchaseInvoiceService(ApplicationDbContext db, IMapper mapper, IStockTransactionLogHelper log)
+        : ReturnService<ReturnedPurchaseInvoice, ReturnedPurchaseInvoiceViewModel, ReturnedPurchaseInvoiceItem, PurchaseInvoice, PurchaseInvoiceItem>(db, mapper, log),
         IReturnedPurchaseInvoiceService
     {
         protected override int Sign => -1;
@@ -134,25 +124,24 @@ namespace ClientService.StockTransactionSection
             mapper.Map<PurchaseInvoiceViewModel>(await Returnable(x => x.Code == code && x.ClientBranchId == clientBranchId, 0, clientId));
 
         public Task<SearchResponseViewModel> Search(ReturnedPurchaseInvoiceSearchModel m, int clientId, string clientUserId) =>
-            Search(m, clientId, x => m.SupplierId == null || db.Set<PurchaseInvoice>().Any(i => i.Id == x.PurchaseInvoiceId && i.SupplierId == m.SupplierId));
+            Search(m, Query(clientId).Where(x => m.SupplierId == null || db.Set<PurchaseInvoice>().Any(i => i.Id == x.PurchaseInvoiceId && i.SupplierId == m.SupplierId)));
     }
 
-    public interface ISalesBillService : IBaseBusinessService<SalesBill, SalesBillViewModel>
+    public interface ISalesBillService : IStockLogDocumentService<SalesBill, SalesBillViewModel>
     {
         Task<SearchResponseViewModel> Search(SalesBillSearchModel model, int clientId, string clientUserId);
         Task<string> ExportReport(int id, int clientId, string clientUserId);
         Task<string> ExportA5Report(int id, int clientId, string clientUserId);
         Task<string> ExportReceiptReport(int id, int clientId, string clientUserId);
-        Task RebuildLog(int clientId, string clientUserId);
     }
 
-    public class SalesBillService(ApplicationDbContext db, IMapper mapper)
-        : InvoiceService<SalesBill, SalesBillViewModel, SalesBillItem>(db, mapper), ISalesBillService
+    public class SalesBillService(ApplicationDbContext db, IMapper mapper, IStockTransactionLogHelper log)
+        : InvoiceService<SalesBill, SalesBillViewModel, SalesBillItem>(db, mapper, log), ISalesBillService
     {
         protected override int Sign => -1;
 
         public Task<SearchResponseViewModel> Search(SalesBillSearchModel m, int clientId, string clientUserId) =>
-            Search(m, clientId, x => (m.CustomerId == null || x.CustomerId == m.CustomerId) && (m.SellerId == null || x.SellerId == m.SellerId));
+            Search(m, Query(clientId).Where(x => (m.CustomerId == null || x.CustomerId == m.CustomerId) && (m.SellerId == null || x.SellerId == m.SellerId)));
 
         protected override async Task<List<(string, object)>> Parties(SalesBill d) =>
             [("Customer", await Name<Customer>(d.CustomerId)), ("Seller", await Name<Seller>(d.SellerId))];
@@ -164,16 +153,15 @@ namespace ClientService.StockTransactionSection
             Report(id, clientId, "-Receipt", ReportHelper.ReceiptWidth, 0);
     }
 
-    public interface IReturnedSalesBillService : IBaseBusinessService<ReturnedSalesBill, ReturnedSalesBillViewModel>
+    public interface IReturnedSalesBillService : IStockLogDocumentService<ReturnedSalesBill, ReturnedSalesBillViewModel>
     {
         Task<SalesBillViewModel> CheckReturnedSalesBill(int salesBillCode, int clientBranchId, int clientId, string clientUserId);
         Task<string> ExportReport(int id, int clientId, string clientUserId);
         Task<SearchResponseViewModel> Search(ReturnedSalesBillSearchModel model, int clientId, string clientUserId);
-        Task RebuildLog(int clientId, string clientUserId);
     }
 
-    public class ReturnedSalesBillService(ApplicationDbContext db, IMapper mapper)
-        : ReturnService<ReturnedSalesBill, ReturnedSalesBillViewModel, ReturnedSalesBillItem, SalesBill, SalesBillItem>(db, mapper), IReturnedSalesBillService
+    public class ReturnedSalesBillService(ApplicationDbContext db, IMapper mapper, IStockTransactionLogHelper log)
+        : ReturnService<ReturnedSalesBill, ReturnedSalesBillViewModel, ReturnedSalesBillItem, SalesBill, SalesBillItem>(db, mapper, log), IReturnedSalesBillService
     {
         protected override int Sign => 1;
 
@@ -181,8 +169,8 @@ namespace ClientService.StockTransactionSection
             mapper.Map<SalesBillViewModel>(await Returnable(x => x.Code == code && x.ClientBranchId == clientBranchId, 0, clientId));
 
         public Task<SearchResponseViewModel> Search(ReturnedSalesBillSearchModel m, int clientId, string clientUserId) =>
-            Search(m, clientId, x => (m.CustomerId == null && m.SellerId == null) || db.Set<SalesBill>().Any(b => b.Id == x.SalesBillId
-                && (m.CustomerId == null || b.CustomerId == m.CustomerId) && (m.SellerId == null || b.SellerId == m.SellerId)));
+            Search(m, Query(clientId).Where(x => (m.CustomerId == null && m.SellerId == null) || db.Set<SalesBill>().Any(b => b.Id == x.SalesBillId
+                && (m.CustomerId == null || b.CustomerId == m.CustomerId) && (m.SellerId == null || b.SellerId == m.SellerId))));
 
         protected override async Task<List<(string, object)>> Parties(ReturnedSalesBill d)
         {

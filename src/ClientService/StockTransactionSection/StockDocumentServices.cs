@@ -22,9 +22,12 @@ namespace ClientService.StockTransactionSection
         /// <summary>The documents that name the stock.</summary>
         protected virtual IQueryable<T1> OfStock(IQueryable<T1> query, int clientStockId) => query.Where(x => x.ClientStockId == clientStockId);
 
-        public async Task<SearchResponseViewModel> Search(StockDocumentSearchModel model, int clientId, string clientUserId)
+        public Task<SearchResponseViewModel> Search(StockDocumentSearchModel model, int clientId, string clientUserId) => Search(model, Query(clientId));
+
+        /// <summary>The documents of the query in the model's date range, with its code, that name its stock.</summary>
+        protected async Task<SearchResponseViewModel> Search(StockDocumentSearchModel model, IQueryable<T1> query)
         {
-            var query = Query(clientId).Where(x => (model.FromDate == null || x.Date >= model.FromDate)
+            query = query.Where(x => (model.FromDate == null || x.Date >= model.FromDate)
                 && (model.ToDate == null || x.Date <= model.ToDate) && (model.Code == null || x.Code == model.Code));
             return await Page<T2>(model.ClientStockId == null ? query : OfStock(query, model.ClientStockId.Value), model);
         }

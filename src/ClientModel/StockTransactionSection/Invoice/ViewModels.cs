@@ -1,20 +1,13 @@
-using Core.Model;
-
 namespace ClientModel.StockTransactionSection.Invoice
 {
-    public class InvoiceViewModel<TItem> : BaseViewModel
+    public class InvoiceViewModel<TItem> : StockDocumentViewModel<TItem>
     {
-        public DateOnly Date { get; set; }
-        public int ClientStockId { get; set; }
         public int ClientBranchId { get; set; }
-        public List<TItem> Items { get; set; }
         public decimal Total { get; set; }
     }
 
-    public class InvoiceItemViewModel
+    public class InvoiceItemViewModel : StockItemViewModel
     {
-        public int ProductId { get; set; }
-        public decimal Quantity { get; set; }
         public decimal UnitPrice { get; set; }
     }
 
@@ -32,16 +25,8 @@ namespace ClientModel.StockTransactionSection.Invoice
 
     public class ReturnedPurchaseInvoiceItemViewModel : InvoiceItemViewModel { }
 
-    /// <summary>Documents whose date lies in the range, with the code; null filters nothing.</summary>
-    public class InvoiceSearchModel : BaseSearchModel
-    {
-        public DateOnly? FromDate { get; set; }
-        public DateOnly? ToDate { get; set; }
-        public int? Code { get; set; }
-    }
-
     /// <summary>Invoices of the supplier (returns: of its invoices).</summary>
-    public class PurchaseInvoiceSearchModel : InvoiceSearchModel
+    public class PurchaseInvoiceSearchModel : StockDocumentSearchModel
     {
         public int? SupplierId { get; set; }
     }

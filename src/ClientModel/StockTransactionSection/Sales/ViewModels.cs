@@ -18,7 +18,7 @@ namespace ClientModel.StockTransactionSection.Sales
     public class ReturnedSalesBillItemViewModel : InvoiceItemViewModel { }
 
     /// <summary>Bills of the customer and seller (returns: of their bills).</summary>
-    public class SalesBillSearchModel : InvoiceSearchModel
+    public class SalesBillSearchModel : StockDocumentSearchModel
     {
         public int? CustomerId { get; set; }
         public int? SellerId { get; set; }

@@ -1,20 +1,14 @@
 namespace Model.StockTransactionSection.Invoice
 {
-    /// <summary>A purchase or sales document: its date, stock, branch and items, and their total.</summary>
-    public abstract class InvoiceDocument<TItem> : BaseEntity where TItem : InvoiceItem
+    /// <summary>A purchase or sales document: a stock document of a branch whose items have prices, and their total.</summary>
+    public abstract class InvoiceDocument<TItem> : StockDocument<TItem> where TItem : InvoiceItem
     {
-        public DateOnly Date { get; set; }
-        public int ClientStockId { get; set; }
         public int ClientBranchId { get; set; }
-        public List<TItem> Items { get; set; } = new();
         public decimal Total => Items.Sum(x => x.Quantity * x.UnitPrice);
     }
 
-    public abstract class InvoiceItem
+    public abstract class InvoiceItem : StockItem
     {
-        public int Id { get; set; }
-        public int ProductId { get; set; }
-        public decimal Quantity { get; set; }
         public decimal UnitPrice { get; set; }
     }
 
