@@ -178,7 +178,7 @@ namespace ClientServer.Controllers
             if (containerResult != null && containerResult.GetRawResponse().Status == 201)
                 await container.SetAccessPolicyAsync(Azure.Storage.Blobs.Models.PublicAccessType.Blob);
 
-            var fileName = prefixFileName + fullName.Split('\\')[fullName.Split('\\').Length - 1];
+            var fileName = prefixFileName + Path.GetFileName(fullName);
             var blob = container.GetBlobClient(fileName);
             // Any blob with the same name is removed with its snapshots before the upload, so a
             // reupload replaces the old content.

@@ -24,7 +24,8 @@ namespace ClientServer.Tests
             var connection = Environment.GetEnvironmentVariable("ConnectionStrings__DefaultConnection")
                 ?? "Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres";
             Factory = new WebApplicationFactory<Program>().WithWebHostBuilder(b => b.UseSetting(
-                "ConnectionStrings:DefaultConnection", connection + $";Database=clientserver_test_{Guid.NewGuid():N}"));
+                "ConnectionStrings:DefaultConnection", connection + $";Database=clientserver_test_{Guid.NewGuid():N}")
+                .UseSetting("ConnectionStrings:AzureConnectionString", "UseDevelopmentStorage=true"));
         }
 
         public int NewClientId() => Interlocked.Increment(ref lastClientId);

@@ -5,10 +5,6 @@ using Model.EldalioSection;
 
 namespace ClientService.EldalioSection
 {
-    public interface IAlometalAssayReportHelper { }
-
-    public class AlometalAssayReportHelper : IAlometalAssayReportHelper { }
-
     public interface IAssayStatusService : IBaseBusinessService<AssayStatus, AssayStatusViewModel> { }
 
     public class AssayStatusService : BaseBusinessService<AssayStatus, AssayStatusViewModel>, IAssayStatusService

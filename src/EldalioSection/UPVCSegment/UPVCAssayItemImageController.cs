@@ -67,7 +67,7 @@ namespace ClientServer.Controllers.EldalioSection.UPVCSegment
                         {
                             // Undoes the blob upload when the database update fails, so no blob is
                             // left without a record.
-                            await DeleteFromAzure(azureConnectionString, AzureContainerPublic, azurePath);
+                            await DeleteFromAzure(azureConnectionString, AzureContainerPublic, Path.GetFileName(azurePath));
                         }
                     }
                 }
@@ -75,7 +75,7 @@ namespace ClientServer.Controllers.EldalioSection.UPVCSegment
             }
             catch (Exception ex)
             {
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 

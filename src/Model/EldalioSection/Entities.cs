@@ -4,4 +4,18 @@ namespace Model.EldalioSection
     {
         public string Name { get; set; }
     }
+
+    /// <summary>What the assays of every product line share for their reports and e-mails.</summary>
+    public interface IAlometalAssay
+    {
+        int Id { get; }
+        int Code { get; }
+        int ClientId { get; }
+        DateOnly Date { get; }
+        int CustomerId { get; }
+        int? AssayStatusId { get; }
+        int? ShipmentCostId { get; }
+        int? AdditionalCostId { get; }
+        decimal TotalPrice { get; }
+    }
 }

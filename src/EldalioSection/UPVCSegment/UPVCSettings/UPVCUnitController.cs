@@ -68,7 +68,7 @@ namespace ClientServer.Controllers.EldalioSection.UPVCSegment.UPVCSettings
             }
             catch (Exception ex)
             {
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
     }

@@ -1,4 +1,10 @@
 namespace ClientModel.EldalioSection.UPVCSegment.SqlView
 {
-    public class SV_UPVCPriceListViewModel { }
+    public class SV_UPVCPriceListViewModel
+    {
+        public int Id { get; set; }
+        public int Code { get; set; }
+        public string Name { get; set; }
+        public int ItemCount { get; set; }
+    }
 }

@@ -3,6 +3,8 @@ namespace ClientModel.EldalioSection.UPVCSegment.UPVCSettings
     public class UPVCUnitViewModel : BaseViewModel
     {
         public string Name { get; set; }
+        public string ImageFileName { get; set; }
+        public string ImageAzurePath { get; set; }
     }
 
     public class UPVCGlassTypeViewModel : BaseViewModel

@@ -12,13 +12,6 @@ namespace ClientService.EldalioSection.UPVCSegment.UPVCSettings
         public UPVCGlassTypeService(ApplicationDbContext db, IMapper mapper) : base(db, mapper) { }
     }
 
-    public interface IUPVCUnitService : IBaseBusinessService<UPVCUnit, UPVCUnitViewModel> { }
-
-    public class UPVCUnitService : BaseBusinessService<UPVCUnit, UPVCUnitViewModel>, IUPVCUnitService
-    {
-        public UPVCUnitService(ApplicationDbContext db, IMapper mapper) : base(db, mapper) { }
-    }
-
     public interface IAsbisarTypeService : IBaseBusinessService<AsbisarType, AsbisarTypeViewModel> { }
 
     public class AsbisarTypeService : BaseBusinessService<AsbisarType, AsbisarTypeViewModel>, IAsbisarTypeService

@@ -1,4 +1,11 @@
 namespace Model.EldalioSection.UPVCSegment.SqlView
 {
-    public class SV_UPVCPriceList { }
+    /// <summary>A price list's row in a search: not a table, a query's projection.</summary>
+    public class SV_UPVCPriceList
+    {
+        public int Id { get; set; }
+        public int Code { get; set; }
+        public string Name { get; set; }
+        public int ItemCount { get; set; }
+    }
 }

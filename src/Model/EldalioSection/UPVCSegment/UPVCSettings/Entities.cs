@@ -3,6 +3,8 @@ namespace Model.EldalioSection.UPVCSegment.UPVCSettings
     public class UPVCUnit : BaseEntity
     {
         public string Name { get; set; }
+        public string ImageFileName { get; set; }
+        public string ImageAzurePath { get; set; }
     }
 
     public class UPVCGlassType : BaseEntity
