@@ -12,13 +12,13 @@ namespace ClientServer.Tests
     public class InvoiceTests(WebFixture web)
     {
         private record Page<T>(int Total, List<T> List);
+        private static readonly string[] Docs = ["PurchaseInvoice", "ReturnedPurchaseInvoice", "SalesBill", "ReturnedSalesBill"];
         private readonly int clientId = web.NewClientId();
-        private HttpClient http => field ??= web.Client(clientId, new[] { "PurchaseInvoice", "ReturnedPurchaseInvoice", "SalesBill", "ReturnedSalesBill", "StockTransactionReport" }
-            .SelectMany(c => "View Search ShowDetails Add Insert Edit Update Delete ExportReport Report A5InvoicePrint ReceiptInvoicePrint RebuildStockLog RebuildLog"
-            .Split(' ').Select(r => c + "." + r)).ToArray());
+        private HttpClient http => field ??= web.Client(clientId, Docs.Append("StockTransactionReport").SelectMany(c => ("View Search ShowDetails Add Insert Edit Update "
+            + "Delete ExportReport Report A5InvoicePrint ReceiptInvoicePrint RebuildStockLog RebuildLog").Split(' ').Select(r => c + "." + r)).ToArray());
 
-        // party: the supplier, customer, invoice or bill; items: quantities of products 1, 2...
-        private static object Doc(int id, int party, params decimal[] items) => new { Id = id, Date = "2026-12-10", ClientStockId = 1, ClientBranchId = 1,
+        // branch 0; party: supplier, customer, invoice or bill; items: products 1, 2...
+        private static object Doc(int id, int party, params decimal[] items) => new { Id = id, Date = "2026-12-10", ClientStockId = 1,
             SupplierId = party, CustomerId = party, SellerId = 1, PurchaseInvoiceId = party, SalesBillId = party, Items = items.Select((q, i) => new { ProductId = i + 1, Quantity = q, UnitPrice = 2 }) };
 
         private Task<PurchaseInvoiceViewModel> Post(string controller, int party, params decimal[] items) =>
@@ -38,10 +38,11 @@ namespace ClientServer.Tests
         {
             var invoice = await Post("PurchaseInvoice", 5, 10, 5);
             Assert.Equal((30m, "10 5"), (invoice.Total, await Balances()));
-            await http.PutAsJsonAsync("PurchaseInvoice/edit", Doc(invoice.Id, 5, 1)).Read<object>();
+            await http.PutAsJsonAsync("PurchaseInvoice/edit", Doc(invoice.Id, 5, 1));
             Assert.Equal("1", await Balances());
 
-            Assert.Equal((1, 0), (await Found("PurchaseInvoice/Search", new { FromDate = "2026-12-10", SupplierId = 5 }), await Found("PurchaseInvoice/Search", new { FromDate = "2026-12-11" })));
+            Assert.Equal((1, 0), (await Found("PurchaseInvoice/Search", new { FromDate = "2026-12-10", SupplierId = 5 }),
+                await Found("PurchaseInvoice/Search", new { FromDate = "2026-12-11" })));
             await Pdf($"PurchaseInvoice/Report/{invoice.Id}");
             Assert.Equal(400, await Get("PurchaseInvoice/Report/0"));
             await http.DeleteAsync($"PurchaseInvoice/delete/{invoice.Id}");
@@ -53,12 +54,12 @@ namespace ClientServer.Tests
         {
             var invoice = await Post("PurchaseInvoice", 5, 10, 5);
             var first = await Post("ReturnedPurchaseInvoice", invoice.Id, 4);
-            var left = await http.GetFromJsonAsync<PurchaseInvoiceViewModel>($"ReturnedPurchaseInvoice/CheckReturnedPurchaseInvoice/{invoice.Code}/1");
+            var left = await http.GetFromJsonAsync<PurchaseInvoiceViewModel>($"ReturnedPurchaseInvoice/CheckReturnedPurchaseInvoice/{invoice.Code}/0");
             Assert.Equal(("6 5", "6 5"), (string.Join(" ", left.Items.Select(i => i.Quantity)), await Balances()));
 
             Assert.Equal(400, (int)(await http.PostAsJsonAsync("ReturnedPurchaseInvoice/insert", Doc(0, invoice.Id, 7))).StatusCode);
-            Assert.Equal(400, await Get($"ReturnedPurchaseInvoice/CheckReturnedPurchaseInvoice/{invoice.Code}/2"));
-            await http.PutAsJsonAsync("ReturnedPurchaseInvoice/edit", Doc(first.Id, invoice.Id, 10)).Read<object>();
+            Assert.Equal(400, await Get($"ReturnedPurchaseInvoice/CheckReturnedPurchaseInvoice/{invoice.Code}/1"));
+            await http.PutAsJsonAsync("ReturnedPurchaseInvoice/edit", Doc(first.Id, invoice.Id, 10));
             Assert.Equal((1, "0 5"), (await Found("ReturnedPurchaseInvoice/Search", new { SupplierId = 5 }), await Balances()));
         }
 
@@ -82,8 +83,8 @@ namespace ClientServer.Tests
             await Post("ReturnedSalesBill", (await Post("SalesBill", 7, 3)).Id, 2);
             using (var scope = web.Factory.Services.CreateScope())
                 await scope.ServiceProvider.GetRequiredService<ApplicationDbContext>().Set<StockTransactionLog>().Where(x => x.ClientId == clientId).ExecuteDeleteAsync();
-            foreach (var controller in new[] { "PurchaseInvoice", "ReturnedPurchaseInvoice", "SalesBill", "ReturnedSalesBill" })
-                await http.GetAsync(controller + "/RebuildStockLog");
+            foreach (var doc in Docs)
+                await http.GetAsync(doc + "/RebuildStockLog");
             Assert.Equal(4, await Found("StockTransactionReport/StockTransactionLog", new { }));
         }
     }

@@ -1,10 +1,9 @@
 using System.Linq.Expressions;
 using System.Text.RegularExpressions;
 using AutoMapper;
-using ClientService.StockTransactionSection.Helper;
-using ClientModel.StockTransactionSection;
 using ClientModel.StockTransactionSection.Invoice;
 using ClientModel.StockTransactionSection.Sales;
+using ClientService.StockTransactionSection.Helper;
 using Core.Model;
 using Microsoft.EntityFrameworkCore;
 using Model;
