@@ -2,6 +2,7 @@ using AutoMapper;
 using Core.Model;
 using Microsoft.EntityFrameworkCore;
 using Model;
+using System.Linq.Expressions;
 
 namespace ClientService
 {
@@ -114,6 +115,16 @@ namespace ClientService
             {
                 Total = await query.CountAsync(),
                 List = mapper.Map<List<T>>(await query.OrderByDescending(x => x.Id).Skip(model.PageIndex * model.PageSize).Take(model.PageSize).ToListAsync())
+            };
+        }
+
+        /// <summary>The same page, each record made a search row (an SV_ class) before it is mapped.</summary>
+        protected async Task<SearchResponseViewModel> Page<TRow, T>(IQueryable<T1> query, Expression<Func<T1, TRow>> row, BaseSearchModel model)
+        {
+            return new SearchResponseViewModel
+            {
+                Total = await query.CountAsync(),
+                List = mapper.Map<List<T>>(await query.OrderByDescending(x => x.Id).Skip(model.PageIndex * model.PageSize).Take(model.PageSize).Select(row).ToListAsync())
             };
         }
     }

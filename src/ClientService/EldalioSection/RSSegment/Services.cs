@@ -1,9 +1,7 @@
 using AutoMapper;
 using ClientModel.EldalioSection.RSSegment.Assay;
-using ClientModel.EldalioSection.RSSegment.PriceList;
 using Model;
 using Model.EldalioSection.RSSegment.Assay;
-using Model.EldalioSection.RSSegment.PriceList;
 
 namespace ClientService.EldalioSection.RSSegment
 {
@@ -12,12 +10,5 @@ namespace ClientService.EldalioSection.RSSegment
     public class RSAssayService : BaseBusinessService<RSAssay, RSAssayViewModel>, IRSAssayService
     {
         public RSAssayService(ApplicationDbContext db, IMapper mapper) : base(db, mapper) { }
-    }
-
-    public interface IRSPriceListService : IBaseBusinessService<RSPriceList, RSPriceListViewModel> { }
-
-    public class RSPriceListService : BaseBusinessService<RSPriceList, RSPriceListViewModel>, IRSPriceListService
-    {
-        public RSPriceListService(ApplicationDbContext db, IMapper mapper) : base(db, mapper) { }
     }
 }

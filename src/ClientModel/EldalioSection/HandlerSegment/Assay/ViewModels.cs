@@ -1,8 +1,30 @@
 namespace ClientModel.EldalioSection.HandlerSegment.Assay
 {
-    public class HandlerAssayViewModel : BaseViewModel { }
+    public class HandlerAssayViewModel : BaseViewModel
+    {
+        public DateOnly Date { get; set; }
+        public int CustomerId { get; set; }
+        public int? AssayStatusId { get; set; }
+        public int HandlerPriceListId { get; set; }
+        public decimal TotalPrice { get; set; }
+        public List<HandlerAssayItemViewModel> Items { get; set; }
+        public List<HandlerProductAssayViewModel> Products { get; set; }
+    }
 
-    public class HandlerAssayItemViewModel { }
+    /// <summary>No Id: a save replaces the items; Price and TotalPrice come from the price list.</summary>
+    public class HandlerAssayItemViewModel
+    {
+        public int HandlerUnitId { get; set; }
+        public int Count { get; set; }
+        public decimal Price { get; set; }
+        public decimal TotalPrice { get; set; }
+    }
 
-    public class HandlerProductAssayViewModel { }
+    public class HandlerProductAssayViewModel
+    {
+        public int ProductId { get; set; }
+        public decimal Quantity { get; set; }
+        public decimal Price { get; set; }
+        public decimal TotalPrice { get; set; }
+    }
 }

@@ -1,6 +1,13 @@
 namespace ClientModel.EldalioSection.HandlerSegment.SqlView
 {
-    public class SV_HandlerPriceListViewModel { }
+    public class SV_HandlerPriceListViewModel
+    {
+        public int Id { get; set; }
+        public int Code { get; set; }
+        public string Name { get; set; }
+        public int ItemCount { get; set; }
+        public int ProductItemCount { get; set; }
+    }
 
     public class SV_HandlerAssayViewModel { }
 }

@@ -1,8 +1,36 @@
 namespace ClientModel.EldalioSection.SecuritSegment.Assay
 {
-    public class SecuritAssayViewModel : BaseViewModel { }
+    public class SecuritAssayViewModel : BaseViewModel
+    {
+        public DateOnly Date { get; set; }
+        public int CustomerId { get; set; }
+        public int? AssayStatusId { get; set; }
+        public int SecuritPriceListId { get; set; }
+        public decimal TotalPrice { get; set; }
+        public List<SecuritAssayItemViewModel> Items { get; set; }
+        public List<SecuritProductAssayViewModel> Products { get; set; }
+    }
 
-    public class SecuritAssayItemViewModel { }
+    /// <summary>No Id: a save replaces the items; Price and TotalPrice come from the price list.</summary>
+    public class SecuritAssayItemViewModel
+    {
+        public int SecuritUnitId { get; set; }
+        public int? SecuritUnitTypeId { get; set; }
+        public int? SecuritColorId { get; set; }
+        public int? SecuritGlassTypeId { get; set; }
+        public decimal Width { get; set; }
+        public decimal Height { get; set; }
+        public int Count { get; set; }
+        public decimal Price { get; set; }
+        public decimal TotalPrice { get; set; }
+    }
 
-    public class SecuritProductAssayViewModel { }
+    public class SecuritProductAssayViewModel
+    {
+        public int? AccessoriesStairsId { get; set; }
+        public int? ProductId { get; set; }
+        public decimal Quantity { get; set; }
+        public decimal Price { get; set; }
+        public decimal TotalPrice { get; set; }
+    }
 }

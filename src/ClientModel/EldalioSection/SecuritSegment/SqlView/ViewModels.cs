@@ -1,6 +1,13 @@
 namespace ClientModel.EldalioSection.SecuritSegment.SqlView
 {
-    public class SV_SecuritPriceListViewModel { }
+    public class SV_SecuritPriceListViewModel
+    {
+        public int Id { get; set; }
+        public int Code { get; set; }
+        public string Name { get; set; }
+        public int ItemCount { get; set; }
+        public int ProductItemCount { get; set; }
+    }
 
     public class SV_SecuritAssayViewModel { }
 }

@@ -1,4 +1,10 @@
 namespace Model.EldalioSection.RSSegment.PriceList
 {
-    public class RSPriceList : BaseEntity { }
+    /// <summary>One row of the RS prices: a unit's price per square metre.</summary>
+    public class RSPriceList : BaseEntity
+    {
+        public string Name { get; set; }
+        public int RSUnitId { get; set; }
+        public decimal Price { get; set; }
+    }
 }

@@ -1,6 +1,14 @@
 namespace Model.EldalioSection.SecuritSegment.SqlView
 {
-    public class SV_SecuritPriceList { }
+    /// <summary>A price list's row in a search: not a table, a query's projection.</summary>
+    public class SV_SecuritPriceList
+    {
+        public int Id { get; set; }
+        public int Code { get; set; }
+        public string Name { get; set; }
+        public int ItemCount { get; set; }
+        public int ProductItemCount { get; set; }
+    }
 
     public class SV_SecuritAssay { }
 }
