@@ -21,9 +21,9 @@ namespace ClientService.EldalioSection.HandlerSegment
 
         protected override IQueryable<HandlerPriceList> Query(int clientId) => base.Query(clientId).Include(x => x.Items).Include(x => x.ProductItems);
 
-        /// <summary>SV_HandlerPriceList rows (a list and how many units and products it prices) whose name holds the model's.</summary>
+        /// <summary>SV_HandlerPriceList rows whose name holds the model's.</summary>
         public Task<SearchResponseViewModel> Search(HandlerPriceListSearchModel model, int clientId, string clientUserId) =>
             Page<SV_HandlerPriceList, SV_HandlerPriceListViewModel>(base.Query(clientId).Where(x => model.Name == null || x.Name.Contains(model.Name)),
-                x => new SV_HandlerPriceList { Id = x.Id, Code = x.Code, Name = x.Name, ItemCount = x.Items.Count, ProductItemCount = x.ProductItems.Count }, model);
+                x => new SV_HandlerPriceList { Id = x.Id, Code = x.Code, Name = x.Name }, model);
     }
 }

@@ -19,10 +19,9 @@ namespace ClientService.EldalioSection.RSSegment
     {
         public RSPriceListService(ApplicationDbContext db, IMapper mapper) : base(db, mapper) { }
 
-        /// <summary>SV_RSPriceList rows (a price row with its unit's name) whose name holds the model's, of the model's unit.</summary>
+        /// <summary>SV_RSPriceList rows (a price row with its unit's name) whose name holds the model's.</summary>
         public Task<SearchResponseViewModel> Search(RSPriceListSearchModel model, int clientId, string clientUserId) =>
-            Page<SV_RSPriceList, SV_RSPriceListViewModel>(Query(clientId).Where(x => (model.Name == null || x.Name.Contains(model.Name))
-                && (model.RSUnitId == null || x.RSUnitId == model.RSUnitId)),
+            Page<SV_RSPriceList, SV_RSPriceListViewModel>(Query(clientId).Where(x => model.Name == null || x.Name.Contains(model.Name)),
                 x => new SV_RSPriceList { Id = x.Id, Code = x.Code, Name = x.Name, RSUnitId = x.RSUnitId, Price = x.Price,
                     RSUnitName = db.Set<RSUnit>().Where(u => u.Id == x.RSUnitId).Select(u => u.Name).FirstOrDefault() }, model);
     }

@@ -21,9 +21,9 @@ namespace ClientService.EldalioSection.SecuritSegment
 
         protected override IQueryable<SecuritPriceList> Query(int clientId) => base.Query(clientId).Include(x => x.Items).Include(x => x.ProductItems);
 
-        /// <summary>SV_SecuritPriceList rows (a list and how many units and products it prices) whose name holds the model's.</summary>
+        /// <summary>SV_SecuritPriceList rows whose name holds the model's.</summary>
         public Task<SearchResponseViewModel> Search(SecuritPriceListSearchModel model, int clientId, string clientUserId) =>
             Page<SV_SecuritPriceList, SV_SecuritPriceListViewModel>(base.Query(clientId).Where(x => model.Name == null || x.Name.Contains(model.Name)),
-                x => new SV_SecuritPriceList { Id = x.Id, Code = x.Code, Name = x.Name, ItemCount = x.Items.Count, ProductItemCount = x.ProductItems.Count }, model);
+                x => new SV_SecuritPriceList { Id = x.Id, Code = x.Code, Name = x.Name }, model);
     }
 }

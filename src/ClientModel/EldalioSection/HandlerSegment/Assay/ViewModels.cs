@@ -11,8 +11,7 @@ namespace ClientModel.EldalioSection.HandlerSegment.Assay
         public List<HandlerProductAssayViewModel> Products { get; set; }
     }
 
-    /// <summary>No Id: a save replaces the items; Price and TotalPrice come from the price list.</summary>
-    public class HandlerAssayItemViewModel
+    public class HandlerAssayItemViewModel : IAssayLine
     {
         public int HandlerUnitId { get; set; }
         public int Count { get; set; }
@@ -20,11 +19,13 @@ namespace ClientModel.EldalioSection.HandlerSegment.Assay
         public decimal TotalPrice { get; set; }
     }
 
-    public class HandlerProductAssayViewModel
+    public class HandlerProductAssayViewModel : IAssayLine
     {
         public int ProductId { get; set; }
         public decimal Quantity { get; set; }
         public decimal Price { get; set; }
         public decimal TotalPrice { get; set; }
     }
+
+    public class HandlerAssaySearchModel : AssaySearchModel { }
 }

@@ -9,7 +9,6 @@ namespace ClientModel.EldalioSection.HandlerSegment.PriceList
         public List<HandlerProductPriceListItemViewModel> ProductItems { get; set; }
     }
 
-    /// <summary>No Id: an edit replaces the list's items.</summary>
     public class HandlerPriceListItemViewModel
     {
         public int HandlerUnitId { get; set; }

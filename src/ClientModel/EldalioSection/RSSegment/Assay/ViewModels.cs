@@ -9,8 +9,7 @@ namespace ClientModel.EldalioSection.RSSegment.Assay
         public List<RSAssayItemViewModel> Items { get; set; }
     }
 
-    /// <summary>No Id: a save replaces the items; Price and TotalPrice come from the price rows.</summary>
-    public class RSAssayItemViewModel
+    public class RSAssayItemViewModel : IAssayLine
     {
         public int RSUnitId { get; set; }
         public int? RSUnitTypeId { get; set; }
@@ -23,4 +22,6 @@ namespace ClientModel.EldalioSection.RSSegment.Assay
         public decimal Price { get; set; }
         public decimal TotalPrice { get; set; }
     }
+
+    public class RSAssaySearchModel : AssaySearchModel { }
 }

@@ -12,6 +12,5 @@ namespace ClientModel.EldalioSection.RSSegment.PriceList
     public class RSPriceListSearchModel : BaseSearchModel
     {
         public string Name { get; set; }
-        public int? RSUnitId { get; set; }
     }
 }

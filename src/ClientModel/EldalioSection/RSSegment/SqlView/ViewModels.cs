@@ -10,5 +10,5 @@ namespace ClientModel.EldalioSection.RSSegment.SqlView
         public decimal Price { get; set; }
     }
 
-    public class SV_RSAssayViewModel { }
+    public class SV_RSAssayViewModel : SV_AssayViewModel { }
 }

@@ -11,8 +11,7 @@ namespace ClientModel.EldalioSection.SecuritSegment.Assay
         public List<SecuritProductAssayViewModel> Products { get; set; }
     }
 
-    /// <summary>No Id: a save replaces the items; Price and TotalPrice come from the price list.</summary>
-    public class SecuritAssayItemViewModel
+    public class SecuritAssayItemViewModel : IAssayLine
     {
         public int SecuritUnitId { get; set; }
         public int? SecuritUnitTypeId { get; set; }
@@ -25,7 +24,7 @@ namespace ClientModel.EldalioSection.SecuritSegment.Assay
         public decimal TotalPrice { get; set; }
     }
 
-    public class SecuritProductAssayViewModel
+    public class SecuritProductAssayViewModel : IAssayLine
     {
         public int? AccessoriesStairsId { get; set; }
         public int? ProductId { get; set; }
@@ -33,4 +32,6 @@ namespace ClientModel.EldalioSection.SecuritSegment.Assay
         public decimal Price { get; set; }
         public decimal TotalPrice { get; set; }
     }
+
+    public class SecuritAssaySearchModel : AssaySearchModel { }
 }

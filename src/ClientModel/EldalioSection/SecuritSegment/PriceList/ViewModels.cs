@@ -9,7 +9,6 @@ namespace ClientModel.EldalioSection.SecuritSegment.PriceList
         public List<SecuritProductPriceListItemViewModel> ProductItems { get; set; }
     }
 
-    /// <summary>No Id: an edit replaces the list's items.</summary>
     public class SecuritPriceListItemViewModel
     {
         public int SecuritUnitId { get; set; }

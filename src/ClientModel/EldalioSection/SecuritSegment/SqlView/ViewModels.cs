@@ -5,9 +5,7 @@ namespace ClientModel.EldalioSection.SecuritSegment.SqlView
         public int Id { get; set; }
         public int Code { get; set; }
         public string Name { get; set; }
-        public int ItemCount { get; set; }
-        public int ProductItemCount { get; set; }
     }
 
-    public class SV_SecuritAssayViewModel { }
+    public class SV_SecuritAssayViewModel : SV_AssayViewModel { }
 }

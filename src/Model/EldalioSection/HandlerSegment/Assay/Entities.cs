@@ -1,13 +1,15 @@
 namespace Model.EldalioSection.HandlerSegment.Assay
 {
-    /// <summary>An estimate for a customer, priced from a price list.</summary>
-    public class HandlerAssay : BaseEntity
+    public class HandlerAssay : BaseEntity, IAlometalAssay
     {
         public DateOnly Date { get; set; }
         public int CustomerId { get; set; }
         public int? AssayStatusId { get; set; }
         public int HandlerPriceListId { get; set; }
         public decimal TotalPrice { get; set; }
+        // No shipment or additional cost on these lines.
+        int? IAlometalAssay.ShipmentCostId => null;
+        int? IAlometalAssay.AdditionalCostId => null;
         public List<HandlerAssayItem> Items { get; set; }
         public List<HandlerProductAssay> Products { get; set; }
     }

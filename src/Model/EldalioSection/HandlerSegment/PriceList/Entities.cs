@@ -7,7 +7,6 @@ namespace Model.EldalioSection.HandlerSegment.PriceList
         public List<HandlerProductPriceListItem> ProductItems { get; set; }
     }
 
-    /// <summary>A handler unit's price each.</summary>
     public class HandlerPriceListItem
     {
         public int Id { get; set; }

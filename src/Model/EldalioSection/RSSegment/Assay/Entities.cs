@@ -1,12 +1,14 @@
 namespace Model.EldalioSection.RSSegment.Assay
 {
-    /// <summary>An estimate for a customer, priced from the RS price rows.</summary>
-    public class RSAssay : BaseEntity
+    public class RSAssay : BaseEntity, IAlometalAssay
     {
         public DateOnly Date { get; set; }
         public int CustomerId { get; set; }
         public int? AssayStatusId { get; set; }
         public decimal TotalPrice { get; set; }
+        // No shipment or additional cost on these lines.
+        int? IAlometalAssay.ShipmentCostId => null;
+        int? IAlometalAssay.AdditionalCostId => null;
         public List<RSAssayItem> Items { get; set; }
     }
 

@@ -11,5 +11,5 @@ namespace Model.EldalioSection.RSSegment.SqlView
         public decimal Price { get; set; }
     }
 
-    public class SV_RSAssay { }
+    public class SV_RSAssay : SV_Assay { }
 }

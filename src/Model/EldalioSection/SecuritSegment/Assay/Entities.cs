@@ -1,13 +1,15 @@
 namespace Model.EldalioSection.SecuritSegment.Assay
 {
-    /// <summary>An estimate for a customer, priced from a price list.</summary>
-    public class SecuritAssay : BaseEntity
+    public class SecuritAssay : BaseEntity, IAlometalAssay
     {
         public DateOnly Date { get; set; }
         public int CustomerId { get; set; }
         public int? AssayStatusId { get; set; }
         public int SecuritPriceListId { get; set; }
         public decimal TotalPrice { get; set; }
+        // No shipment or additional cost on these lines.
+        int? IAlometalAssay.ShipmentCostId => null;
+        int? IAlometalAssay.AdditionalCostId => null;
         public List<SecuritAssayItem> Items { get; set; }
         public List<SecuritProductAssay> Products { get; set; }
     }

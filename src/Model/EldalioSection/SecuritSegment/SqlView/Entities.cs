@@ -1,14 +1,11 @@
 namespace Model.EldalioSection.SecuritSegment.SqlView
 {
-    /// <summary>A price list's row in a search: not a table, a query's projection.</summary>
     public class SV_SecuritPriceList
     {
         public int Id { get; set; }
         public int Code { get; set; }
         public string Name { get; set; }
-        public int ItemCount { get; set; }
-        public int ProductItemCount { get; set; }
     }
 
-    public class SV_SecuritAssay { }
+    public class SV_SecuritAssay : SV_Assay { }
 }
