@@ -15,8 +15,8 @@ namespace ClientService.EldalioSection
     }
 
     /// <summary>
-    /// What the Securit, RS and Handler assays share: each save prices the lines from the price list
-    /// and a line it cannot price refuses the save (null); the search of their SV_ rows; the report.
+    /// What the Securit, RS and Handler assays share: each save prices the lines from the price list,
+    /// and one that it cannot price refuses the save (null); the search of their SV_ rows; the report.
     /// </summary>
     public abstract class AlometalAssayService<T1, T2, TRow, TRowModel> : BaseBusinessService<T1, T2>, IAlometalAssayService<T1, T2>
         where T1 : BaseEntity, IAlometalAssay where T2 : class where TRow : SV_Assay, new()
@@ -28,7 +28,7 @@ namespace ClientService.EldalioSection
             this.helper = helper;
         }
 
-        /// <summary>Prices the model's lines and its total; false when a line has no price.</summary>
+        /// <summary>Prices the model's lines and its total; false when one has no price.</summary>
         protected abstract Task<bool> Price(T2 model, int clientId);
 
         protected abstract Task<string> Report(T1 assay);

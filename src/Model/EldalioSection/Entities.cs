@@ -14,8 +14,9 @@ namespace Model.EldalioSection
         DateOnly Date { get; }
         int CustomerId { get; }
         int? AssayStatusId { get; }
-        int? ShipmentCostId { get; }
-        int? AdditionalCostId { get; }
+        // Securit, RS and Handler assays take neither cost.
+        int? ShipmentCostId => null;
+        int? AdditionalCostId => null;
         decimal TotalPrice { get; }
     }
 }

@@ -7,9 +7,6 @@ namespace Model.EldalioSection.HandlerSegment.Assay
         public int? AssayStatusId { get; set; }
         public int HandlerPriceListId { get; set; }
         public decimal TotalPrice { get; set; }
-        // No shipment or additional cost on these lines.
-        int? IAlometalAssay.ShipmentCostId => null;
-        int? IAlometalAssay.AdditionalCostId => null;
         public List<HandlerAssayItem> Items { get; set; }
         public List<HandlerProductAssay> Products { get; set; }
     }

@@ -6,9 +6,6 @@ namespace Model.EldalioSection.RSSegment.Assay
         public int CustomerId { get; set; }
         public int? AssayStatusId { get; set; }
         public decimal TotalPrice { get; set; }
-        // No shipment or additional cost on these lines.
-        int? IAlometalAssay.ShipmentCostId => null;
-        int? IAlometalAssay.AdditionalCostId => null;
         public List<RSAssayItem> Items { get; set; }
     }
 

@@ -7,9 +7,6 @@ namespace Model.EldalioSection.SecuritSegment.Assay
         public int? AssayStatusId { get; set; }
         public int SecuritPriceListId { get; set; }
         public decimal TotalPrice { get; set; }
-        // No shipment or additional cost on these lines.
-        int? IAlometalAssay.ShipmentCostId => null;
-        int? IAlometalAssay.AdditionalCostId => null;
         public List<SecuritAssayItem> Items { get; set; }
         public List<SecuritProductAssay> Products { get; set; }
     }
