@@ -1,4 +1,6 @@
+using System.Reflection;
 using System.Text;
+using System.Text.Json.Serialization.Metadata;
 using ClientServer.Middlewares;
 using Microsoft.AspNetCore.Authentication.JwtBearer;
 using Microsoft.EntityFrameworkCore;
@@ -10,7 +12,12 @@ using Model;
 var webRoot = Directory.CreateDirectory(Path.Combine(Directory.GetCurrentDirectory(), "wwwroot")).FullName;
 var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, WebRootPath = webRoot });
 
-builder.Services.AddControllers();
+// Some actions answer a failure with BadRequest(exception); System.Text.Json cannot write an
+// exception's TargetSite (a MethodBase), so that member is left out.
+builder.Services.AddControllers().AddJsonOptions(o => o.JsonSerializerOptions.TypeInfoResolver = new DefaultJsonTypeInfoResolver
+{
+    Modifiers = { t => t.Properties.Where(p => p.PropertyType == typeof(MethodBase)).ToList().ForEach(p => p.ShouldSerialize = (_, _) => false) }
+});
 builder.Services.AddDIService();
 builder.Services.AddAutoMapper(cfg => cfg.AddProfile<MappingProfile>());
 builder.Services.AddDbContext<ApplicationDbContext>(options =>

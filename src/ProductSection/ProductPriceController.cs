@@ -154,11 +154,8 @@ namespace ClientServer.Controllers.ProductSection
                                         catch (Exception)
                                         {
 
-                                            // A pair that fails to parse is dropped, but continue
-                                            // skips the j++ below, so the next pass starts on that
-                                            // pair's commission column and the pairing shifts by
-                                            // one.
-                                            continue;
+                                            // A pair that fails to parse is dropped, and the j++
+                                            // below still moves on to the next pair.
                                         }
                                         // Together with the loop's own j++ this advances two
                                         // columns, one price type pair per pass.

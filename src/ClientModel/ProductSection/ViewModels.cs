@@ -9,6 +9,25 @@ namespace ClientModel.ProductSection
     public class ProductViewModel : BaseViewModel
     {
         public string Name { get; set; }
+        public string BarCode { get; set; }
+        public int? ProductCategoryId { get; set; }
+        public bool IsLock { get; set; }
+    }
+
+    public class ProductSearchModel : Core.Model.BaseSearchModel
+    {
+        public string Term { get; set; }
+        public int? ProductCategoryId { get; set; }
+    }
+
+    /// <summary>
+    /// The product with one price row for each of the client's price types; a term lookup adds the
+    /// balance in the stock it was asked about.
+    /// </summary>
+    public class ProductSheetViewModel : ProductViewModel
+    {
+        public decimal? Balance { get; set; }
+        public List<ProductPriceViewModel> Prices { get; set; } = new();
     }
 
     public class ManufacturerViewModel : BaseViewModel
@@ -30,5 +49,11 @@ namespace ClientModel.ProductSection
         public string Name { get; set; }
     }
 
-    public class ProductPriceViewModel { }
+    public class ProductPriceViewModel : BaseViewModel
+    {
+        public int ProductId { get; set; }
+        public int ProductPriceTypeId { get; set; }
+        public decimal Price { get; set; }
+        public decimal SellingCommission { get; set; }
+    }
 }

@@ -84,6 +84,7 @@ namespace ClientServer.Middlewares
 
             CreateMap<Model.ProductSection.Product, ProductViewModel>()
            .ReverseMap();
+            CreateMap<Model.ProductSection.Product, ProductSheetViewModel>();
 
             CreateMap<Manufacturer, ManufacturerViewModel>()
            .ReverseMap();

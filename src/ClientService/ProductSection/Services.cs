@@ -12,13 +12,6 @@ namespace ClientService.ProductSection
         public ProductCategoryService(ApplicationDbContext db, IMapper mapper) : base(db, mapper) { }
     }
 
-    public interface IProductService : IBaseBusinessService<Product, ProductViewModel> { }
-
-    public class ProductService : BaseBusinessService<Product, ProductViewModel>, IProductService
-    {
-        public ProductService(ApplicationDbContext db, IMapper mapper) : base(db, mapper) { }
-    }
-
     public interface IManufacturerService : IBaseBusinessService<Manufacturer, ManufacturerViewModel> { }
 
     public class ManufacturerService : BaseBusinessService<Manufacturer, ManufacturerViewModel>, IManufacturerService
@@ -39,8 +32,4 @@ namespace ClientService.ProductSection
     {
         public ProductPriceTypeService(ApplicationDbContext db, IMapper mapper) : base(db, mapper) { }
     }
-
-    public interface IProductPriceService { }
-
-    public class ProductPriceService : IProductPriceService { }
 }

@@ -9,6 +9,10 @@ namespace Model.ProductSection
     public class Product : BaseEntity
     {
         public string Name { get; set; }
+        public string BarCode { get; set; }
+        public int? ProductCategoryId { get; set; }
+        /// <summary>A locked product is not edited until RemoveLock clears this.</summary>
+        public bool IsLock { get; set; }
     }
 
     public class Manufacturer : BaseEntity
@@ -30,5 +34,12 @@ namespace Model.ProductSection
         public string Name { get; set; }
     }
 
-    public class ProductPrice { }
+    /// <summary>A product's price and selling commission for one price type.</summary>
+    public class ProductPrice : BaseEntity
+    {
+        public int ProductId { get; set; }
+        public int ProductPriceTypeId { get; set; }
+        public decimal Price { get; set; }
+        public decimal SellingCommission { get; set; }
+    }
 }
