@@ -11,7 +11,7 @@ public class ProductTests(WebFixture web)
 {
     record Page(int Total, List<S> List);
     readonly HttpClient http = web.Client(web.NewClientId(), ("Product.Create Product.Update Product.Search Product.GetLastBarCode Product.RemoveLock "
-        + "ProductPrice.Read ProductPrice.Add ProductPrice.GetProductByBarcode ProductPrice.UploadSellingCommission ProductPriceType.Create").Split(' '));
+        + "ProductPrice.Read ProductPrice.Add ProductPrice.GetProductByBarcode ProductPrice.UploadSellingCommission ProductPriceType.Create StockIncoming.Create").Split(' '));
 
     Task<T> Post<T>(string url, object body) => http.PostAsJsonAsync(url, body).Read<T>();
     Task<T> Get<T>(string url) => http.GetFromJsonAsync<T>(url);
@@ -23,7 +23,9 @@ public class ProductTests(WebFixture web)
         S[] p = [await Add("apple", "A1"), await Add("apricot", "A2"), await Add("banana", "B1", 8)];
         var page = await Post<Page>("Product/Search", new { Term = "ap", ProductCategoryId = 7, PageSize = 1 });
         Assert.Equal((2, p[1].Id), (page.Total, page.List[0].Id));
-        Assert.Equal(p.Select(x => x.Id), (await Get<S[]>($"Product/SearchByTerm?term=ap&productCategoryId=7&includeIds={p[2].Id}")).Select(x => x.Id));
+        await Post<object>("StockIncoming/insert", new { Date = "2026-12-01", ClientStockId = 4, Items = new[] { new { ProductId = p[1].Id, Quantity = 6 } } });
+        var found = await Get<S[]>($"Product/SearchByTerm?term=ap&productCategoryId=7&includeIds={p[2].Id}&ClientStockId=4");
+        Assert.Equal($"{p[0].Id}:0 {p[1].Id}:6 {p[2].Id}:0", string.Join(" ", found.Select(x => $"{x.Id}:{x.Balance:0}")));
         Assert.Equal(("A2", ""), (await http.GetStringAsync("Product/GetLastBarCode/7"), await http.GetStringAsync("Product/GetLastBarCode/9")));
         p[0].IsLock = true;
         await http.PutAsJsonAsync("Product/edit", p[0]);

@@ -5,6 +5,7 @@ using Core.Model;
 using Microsoft.EntityFrameworkCore;
 using Model;
 using Model.ProductSection;
+using Model.StockTransactionSection;
 
 namespace ClientService.ProductSection
 {
@@ -33,6 +34,12 @@ namespace ClientService.ProductSection
             var ids = (includeIds ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList();
             var list = mapper.Map<List<ProductSheetViewModel>>(await Filter(clientId, term, productCategoryId).Where(x => term != null && term != "")
                 .Union(Query(clientId).Where(x => ids.Contains(x.Id))).OrderBy(x => x.Code).ToListAsync());
+            if (clientStockId != null)
+            {
+                // Each product's balance in that stock, from the stock section's balance table (0 where it has none).
+                var balances = await db.Set<StockBalance>().Where(x => x.ClientId == clientId && x.ClientStockId == clientStockId).ToDictionaryAsync(x => x.ProductId, x => x.Quantity);
+                list.ForEach(x => x.Balance = balances.GetValueOrDefault(x.Id));
+            }
             return includePrices ? await WithPrices(list, clientId) : list;
         }
 
