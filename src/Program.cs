@@ -15,8 +15,7 @@ AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
 var webRoot = Directory.CreateDirectory(Path.Combine(Directory.GetCurrentDirectory(), "wwwroot")).FullName;
 var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, WebRootPath = webRoot });
 
-// Some actions answer a failure with BadRequest(exception); System.Text.Json cannot write an
-// exception's TargetSite (a MethodBase), so that member is left out.
+// Some actions answer BadRequest(exception): System.Text.Json cannot write its TargetSite, so it is left out.
 builder.Services.AddControllers().AddJsonOptions(o => o.JsonSerializerOptions.TypeInfoResolver = new DefaultJsonTypeInfoResolver
 {
     Modifiers = { t => t.Properties.Where(p => p.PropertyType == typeof(MethodBase)).ToList().ForEach(p => p.ShouldSerialize = (_, _) => false) }

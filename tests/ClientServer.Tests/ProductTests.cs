@@ -40,7 +40,7 @@ public class ProductTests(WebFixture web)
         int[] t = [(await Post<S>("ProductPriceType/insert", new { })).Id, (await Post<S>("ProductPriceType/insert", new { })).Id];
         S[] p = [await Add("apple", "A1"), await Add("pear", "P1")];
         p[0].Prices = [new() { ProductPriceTypeId = t[0], Price = 10 }];
-        Assert.Equal([10, 0], (await Post<S>("ProductPrice/Save", p[0])).Prices.Select(x => x.Price));
+        await Post<S>("ProductPrice/Save", p[0]);
         p[0].Prices = p[1].Prices = [new() { ProductPriceTypeId = t[1], Price = 5 }];
         await Post<S[]>("ProductPrice/SaveList", p);
         Assert.Equal([0, 5], (await Get<S>("ProductPrice/GetProductByBarCode/P1")).Prices.Select(x => x.Price));

@@ -13,7 +13,7 @@ namespace ClientModel.SellerSection
         public decimal SellingCommission { get; set; }
     }
 
-    /// <summary>The rows and pairs the upload set, and those whose barcode or price type code is unknown.</summary>
+    /// <summary>What the upload set, and what it could not (unknown barcode or price type code).</summary>
     public class SellingCommissionResultModel
     {
         public List<SellingCommissionExcelModel> Applied { get; set; } = new();
