@@ -1,6 +1,4 @@
-using System.Reflection;
 using System.Text;
-using System.Text.Json.Serialization.Metadata;
 using ClientServer.Middlewares;
 using Microsoft.AspNetCore.Authentication.JwtBearer;
 using Microsoft.EntityFrameworkCore;
@@ -15,11 +13,7 @@ AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
 var webRoot = Directory.CreateDirectory(Path.Combine(Directory.GetCurrentDirectory(), "wwwroot")).FullName;
 var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, WebRootPath = webRoot });
 
-// Some actions answer BadRequest(exception): System.Text.Json cannot write its TargetSite, so it is left out.
-builder.Services.AddControllers().AddJsonOptions(o => o.JsonSerializerOptions.TypeInfoResolver = new DefaultJsonTypeInfoResolver
-{
-    Modifiers = { t => t.Properties.Where(p => p.PropertyType == typeof(MethodBase)).ToList().ForEach(p => p.ShouldSerialize = (_, _) => false) }
-});
+builder.Services.AddControllers();
 builder.Services.AddDIService();
 builder.Services.AddAutoMapper(cfg => cfg.AddProfile<MappingProfile>());
 builder.Services.AddDbContext<ApplicationDbContext>(options =>

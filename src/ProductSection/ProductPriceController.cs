@@ -184,8 +184,8 @@ namespace ClientServer.Controllers.ProductSection
             catch (Exception ex)
             {
                 // Any failure, including an unreadable file or one with no sheet, returns 400 with
-                // the exception itself as the body.
-                return BadRequest(ex);
+                // the exception's message as the body.
+                return BadRequest(ex.Message);
             }
         }
     }
