@@ -1,10 +1,34 @@
 namespace Model.StockTransactionSection.Invoice
 {
-    public class PurchaseInvoice { }
+    /// <summary>A purchase or sales document: a stock document of a branch whose items have prices, and their total.</summary>
+    public abstract class InvoiceDocument<TItem> : StockDocument<TItem> where TItem : InvoiceItem
+    {
+        public int ClientBranchId { get; set; }
+        public decimal Total => Items.Sum(x => x.Quantity * x.UnitPrice);
+    }
 
-    public class PurchaseInvoiceItem { }
+    public abstract class InvoiceItem : StockItem
+    {
+        public decimal UnitPrice { get; set; }
+    }
 
-    public class ReturnedPurchaseInvoice { }
+    public class PurchaseInvoice : InvoiceDocument<PurchaseInvoiceItem>
+    {
+        public int SupplierId { get; set; }
+    }
 
-    public class ReturnedPurchaseInvoiceItem { }
+    public class PurchaseInvoiceItem : InvoiceItem
+    {
+        public int PurchaseInvoiceId { get; set; }
+    }
+
+    public class ReturnedPurchaseInvoice : InvoiceDocument<ReturnedPurchaseInvoiceItem>
+    {
+        public int PurchaseInvoiceId { get; set; }
+    }
+
+    public class ReturnedPurchaseInvoiceItem : InvoiceItem
+    {
+        public int ReturnedPurchaseInvoiceId { get; set; }
+    }
 }
