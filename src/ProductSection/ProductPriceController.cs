@@ -154,11 +154,8 @@ namespace ClientServer.Controllers.ProductSection
                                         catch (Exception)
                                         {
 
-                                            // A pair that fails to parse is dropped, but continue
-                                            // skips the j++ below, so the next pass starts on that
-                                            // pair's commission column and the pairing shifts by
-                                            // one.
-                                            continue;
+                                            // A pair that fails to parse is dropped, and the j++
+                                            // below still moves on to the next pair.
                                         }
                                         // Together with the loop's own j++ this advances two
                                         // columns, one price type pair per pass.
@@ -187,8 +184,8 @@ namespace ClientServer.Controllers.ProductSection
             catch (Exception ex)
             {
                 // Any failure, including an unreadable file or one with no sheet, returns 400 with
-                // the exception itself as the body.
-                return BadRequest(ex);
+                // the exception's message as the body.
+                return BadRequest(ex.Message);
             }
         }
     }
