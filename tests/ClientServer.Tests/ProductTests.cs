@@ -26,7 +26,7 @@ public class ProductTests(WebFixture web)
         await Post<object>("StockIncoming/insert", new { Date = "2026-12-01", ClientStockId = 4, Items = new[] { new { ProductId = p[1].Id, Quantity = 6 } } });
         var found = await Get<S[]>($"Product/SearchByTerm?term=ap&productCategoryId=7&includeIds={p[2].Id}&ClientStockId=4");
         Assert.Equal($"{p[0].Id}:0 {p[1].Id}:6 {p[2].Id}:0", string.Join(" ", found.Select(x => $"{x.Id}:{x.Balance:0}")));
-        Assert.Equal(("A2", ""), (await http.GetStringAsync("Product/GetLastBarCode/7"), await http.GetStringAsync("Product/GetLastBarCode/9")));
+        Assert.Equal(("A2", "null"), (await http.GetStringAsync("Product/GetLastBarCode/7"), await http.GetStringAsync("Product/GetLastBarCode/9")));
         p[0].IsLock = true;
         await http.PutAsJsonAsync("Product/edit", p[0]);
         Assert.Equal(HttpStatusCode.BadRequest, (await http.PutAsJsonAsync("Product/edit", p[0])).StatusCode);

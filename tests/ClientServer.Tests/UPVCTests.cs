@@ -58,7 +58,7 @@ namespace ClientServer.Tests
             Assert.Equal(("application/pdf", "application/pdf"), (await Type($"UPVCAssay/UPVCAssayReport/{id}"), await Type($"UPVCAssay/UPVCAssayCuttingReport/{id}")));
             var costs = "UPVCAssay/GetLatestCostsForCustomer/LatestCostsForCustomer/";
             Assert.Equal("truck", (await http.GetFromJsonAsync<JsonNode>(costs + assay["CustomerId"]))["shipmentCost"]["name"].ToString());
-            Assert.Equal(HttpStatusCode.NoContent, (await http.GetAsync(costs + "0")).StatusCode);
+            Assert.Equal("null", await http.GetStringAsync(costs + "0"));
 
             await http.GetAsync($"UPVCAssay/SendPDFClient/{id}");
             var mail = Directory.GetFiles((Environment.GetEnvironmentVariable("CLIENTSERVER_MAILDIR") ?? "/tmp/clientserver-mail") + "/new").Select(File.ReadAllText).Single(m => m.Contains(email));
