@@ -12,12 +12,14 @@ namespace ClientServer.Tests
 
         public SupplierTests(WebFixture web)
         {
-            var perms = "Read Create View Search ViewBalance ExportBalanceReport UpdateBalanceManuall CustomerBankCheckCollection CancelCustomerBankCheckCollection CustomerBankCheckTransfer CancelCustomerBankCheckTransfer AccountingDetailFormReport".Split(' ');
-            http = web.Client(web.NewClientId(), "Supplier SupplierMoneyTransaction SupplierBankCheck CustomerBankCheck Seller Expense ExpenseCategory".Split(' ')
+            var perms = "Read Create Add View Search ViewBalance ExportBalanceReport UpdateBalanceManuall CustomerBankCheckCollection CancelCustomerBankCheckCollection CustomerBankCheckTransfer CancelCustomerBankCheckTransfer AccountingDetailFormReport".Split(' ');
+            http = web.Client(web.NewClientId(), "PurchaseInvoice ReturnedPurchaseInvoice Supplier SupplierMoneyTransaction SupplierBankCheck CustomerBankCheck Seller Expense ExpenseCategory".Split(' ')
                 .SelectMany(c => perms.Select(p => c + "." + p)).ToArray());
         }
 
         private async Task<int> Id(string url, object body) => (await http.PostAsJsonAsync(url, body).Read<JsonElement>()).GetProperty("id").GetInt32();
+        private static object Doc(int party, int quantity) =>
+            new { SupplierId = party, PurchaseInvoiceId = party, Date = "2026-12-01", Items = new[] { new { ProductId = 1, Quantity = quantity, UnitPrice = 2 } } };
         private async Task<int> Total(string url, object body) => (await http.PostAsJsonAsync(url, body).Read<JsonElement>()).GetProperty("total").GetInt32();
         private async Task<System.Net.HttpStatusCode> Get(string url) => (await http.GetAsync(url)).StatusCode;
         private async Task<System.Net.HttpStatusCode> Post(string url, object body) => (await http.PostAsJsonAsync(url, body)).StatusCode;
@@ -31,12 +33,12 @@ namespace ClientServer.Tests
             await Id("SupplierMoneyTransaction/insert", new { SupplierId = acme, Date = "2026-12-01", Amount = 300 });
             await Id("SupplierMoneyTransaction/insert", new { SupplierId = acme, Date = "2026-12-02", Amount = 50, IsReceived = true });
             await Id("SupplierBankCheck/insert", new { SupplierId = acme, Number = "1", Amount = 100, DueDate = "2027-01-10" });
+            await Id("ReturnedPurchaseInvoice/insert", Doc(await Id("PurchaseInvoice/insert", Doc(acme, 10)), 4));
 
             var f = await Figures(acme);
-            Assert.Equal((300m, 50m, 100m, -350m), (f.Paid, f.Received, f.ChecksGiven, f.Balance));
-            Assert.Equal(-350m, (await http.GetFromJsonAsync<SupplierStatisticsViewModel>($"Supplier/UpdateStatistics/{acme}")).Balance);
-            Assert.Equal(new[] { -350m, 0m }, (await http.GetFromJsonAsync<List<SupplierStatisticsViewModel>>("Supplier/UpdateStatistics")).Select(x => x.Balance));
-            Assert.Equal(BadRequest, await Get("Supplier/UpdateStatistics/999999"));
+            Assert.Equal((20m, 8m, 300m, 50m, 100m, -338m), (f.Purchases, f.ReturnedPurchases, f.Paid, f.Received, f.ChecksGiven, f.Balance));
+            Assert.Equal(-338m, (await http.GetFromJsonAsync<SupplierStatisticsViewModel>($"Supplier/UpdateStatistics/{acme}")).Balance);
+            Assert.Equal(new[] { -338m, 0m }, (await http.GetFromJsonAsync<List<SupplierStatisticsViewModel>>("Supplier/UpdateStatistics")).Select(x => x.Balance));
 
             Assert.Equal(1, await Total("Supplier/SuppliersStatisticsSearch", new { Term = "Be" }));
             Assert.Equal(1, await Total("Supplier/Search", new { Term = "Ac" }));

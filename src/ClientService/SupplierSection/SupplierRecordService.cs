@@ -22,37 +22,16 @@ namespace ClientService.SupplierSection
             this.statistics = statistics;
         }
 
-        private Task<int?> SupplierOf(int id, int clientId) =>
-            Query(clientId).Where(x => x.Id == id).Select(x => (int?)EF.Property<int>(x, "SupplierId")).FirstOrDefaultAsync();
+        private IQueryable<int> Suppliers(int id) => db.Set<T1>().Where(x => x.Id == id).Select(x => EF.Property<int>(x, "SupplierId"));
 
-        private async Task Refresh(int clientId, string clientUserId, params int?[] supplierIds)
-        {
-            foreach (var id in supplierIds.Where(x => x != null).Distinct())
-                await statistics.Update(id.Value, clientId, clientUserId);
-        }
+        public override Task<T2> Insert(T2 model, int clientId, string clientUserId) =>
+            statistics.Track(0, Suppliers, () => base.Insert(model, clientId, clientUserId), clientId, clientUserId);
 
-        public override async Task<T2> Insert(T2 model, int clientId, string clientUserId)
-        {
-            var result = await base.Insert(model, clientId, clientUserId);
-            await Refresh(clientId, clientUserId, await SupplierOf(result.Id, clientId));
-            return result;
-        }
+        public override Task<T2> Edit(T2 model, int clientId, string clientUserId, string fnChilds = null) =>
+            statistics.Track(model.Id, Suppliers, () => base.Edit(model, clientId, clientUserId, fnChilds), clientId, clientUserId);
 
-        public override async Task<T2> Edit(T2 model, int clientId, string clientUserId, string fnChilds = null)
-        {
-            var before = await SupplierOf(model.Id, clientId);
-            var result = await base.Edit(model, clientId, clientUserId, fnChilds);
-            await Refresh(clientId, clientUserId, before, await SupplierOf(model.Id, clientId));
-            return result;
-        }
-
-        public override async Task<bool> Delete(int id, int clientId, string clientUserId)
-        {
-            var before = await SupplierOf(id, clientId);
-            var result = await base.Delete(id, clientId, clientUserId);
-            await Refresh(clientId, clientUserId, before);
-            return result;
-        }
+        public override Task<bool> Delete(int id, int clientId, string clientUserId) =>
+            statistics.Track(id, Suppliers, () => base.Delete(id, clientId, clientUserId), clientId, clientUserId);
     }
 
     public interface ISupplierMoneyTransactionService : IBaseBusinessService<SupplierMoneyTransaction, SupplierMoneyTransactionViewModel>

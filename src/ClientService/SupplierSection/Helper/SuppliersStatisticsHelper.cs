@@ -1,8 +1,10 @@
 using System.Linq.Expressions;
+using ClientModel;
 using ClientModel.SupplierSection;
 using Core.Model;
 using Microsoft.EntityFrameworkCore;
 using Model;
+using Model.StockTransactionSection.Invoice;
 using Model.SupplierSection;
 
 namespace ClientService.SupplierSection.Helper
@@ -14,6 +16,7 @@ namespace ClientService.SupplierSection.Helper
         Task<List<SupplierStatisticsViewModel>> Update(int clientId, string clientUserId);
         Task<SupplierStatisticsViewModel> Update(int supplierId, int clientId, string clientUserId);
         Task<string> SupplierBalance(string ids, int clientId, string clientUserId);
+        Task<T> Track<T>(int id, Func<int, IQueryable<int>> suppliers, Func<Task<T>> change, int clientId, string clientUserId);
     }
 
     /// <summary>
@@ -72,18 +75,36 @@ namespace ClientService.SupplierSection.Helper
                 new[] { ("Balance", (object)rows.Sum(r => r.Balance)) });
         }
 
+        /// <summary>
+        /// Runs a save or delete of a record and brings up to date the figures of the suppliers it names
+        /// before and after: suppliers gives them from the record's id (an insert's id is its result's).
+        /// </summary>
+        public async Task<T> Track<T>(int id, Func<int, IQueryable<int>> suppliers, Func<Task<T>> change, int clientId, string clientUserId)
+        {
+            var before = await suppliers(id).ToListAsync();
+            var result = await change();
+            foreach (var supplierId in before.Union(await suppliers(result is BaseViewModel v ? v.Id : id).ToListAsync()))
+                await Update(supplierId, clientId, clientUserId);
+            return result;
+        }
+
         /// <summary>Writes anew the figures of the client's suppliers (or of one); false when there is none.</summary>
         private async Task<bool> Recompute(int? supplierId, int clientId, string clientUserId)
         {
             await Rows(clientId).Where(x => supplierId == null || x.SupplierId == supplierId).ExecuteDeleteAsync();
             var money = db.Set<SupplierMoneyTransaction>().Where(x => x.ClientId == clientId);
             var checks = db.Set<SupplierBankCheck>().Where(x => x.ClientId == clientId);
+            var purchases = db.Set<PurchaseInvoice>().Where(x => x.ClientId == clientId);
+            var returns = db.Set<ReturnedPurchaseInvoice>().Where(x => x.ClientId == clientId);
             var rows = await db.Set<Supplier>().Where(x => x.ClientId == clientId && (supplierId == null || x.Id == supplierId)).Select(s => new SupplierStatistics
             {
                 SupplierId = s.Id, Code = s.Code, ClientId = clientId, CreateUserId = clientUserId,
                 Paid = money.Where(x => x.SupplierId == s.Id && !x.IsReceived).Sum(x => x.Amount),
                 Received = money.Where(x => x.SupplierId == s.Id && x.IsReceived).Sum(x => x.Amount),
-                ChecksGiven = checks.Where(x => x.SupplierId == s.Id).Sum(x => x.Amount)
+                ChecksGiven = checks.Where(x => x.SupplierId == s.Id).Sum(x => x.Amount),
+                Purchases = purchases.Where(x => x.SupplierId == s.Id).SelectMany(x => x.Items).Sum(x => x.Quantity * x.UnitPrice),
+                ReturnedPurchases = returns.Where(x => purchases.Any(p => p.Id == x.PurchaseInvoiceId && p.SupplierId == s.Id))
+                    .SelectMany(x => x.Items).Sum(x => x.Quantity * x.UnitPrice)
             }).ToListAsync();
             foreach (var row in rows)
             {
