@@ -6,16 +6,10 @@ using ClientModel.SupplierSection;
 namespace ClientServer.Tests
 {
     [Collection("web")]
-    public class SupplierTests
+    public class SupplierTests(WebFixture web)
     {
-        private readonly HttpClient http;
-
-        public SupplierTests(WebFixture web)
-        {
-            var perms = "Read Create Add View Search ViewBalance ExportBalanceReport UpdateBalanceManuall CustomerBankCheckCollection CancelCustomerBankCheckCollection CustomerBankCheckTransfer CancelCustomerBankCheckTransfer AccountingDetailFormReport".Split(' ');
-            http = web.Client(web.NewClientId(), "PurchaseInvoice ReturnedPurchaseInvoice Supplier SupplierMoneyTransaction SupplierBankCheck CustomerBankCheck Seller Expense ExpenseCategory".Split(' ')
-                .SelectMany(c => perms.Select(p => c + "." + p)).ToArray());
-        }
+        private readonly HttpClient http = web.Client(web.NewClientId(), "PurchaseInvoice ReturnedPurchaseInvoice Supplier SupplierMoneyTransaction SupplierBankCheck CustomerBankCheck Seller Expense ExpenseCategory"
+            .Split(' ').SelectMany(c => Enum.GetNames<Core.Enum.Table.PermissionTypeEnum>().Select(p => c + "." + p)).ToArray());
 
         private async Task<int> Id(string url, object body) => (await http.PostAsJsonAsync(url, body).Read<JsonElement>()).GetProperty("id").GetInt32();
         private static object Doc(int party, int quantity) =>
@@ -23,6 +17,7 @@ namespace ClientServer.Tests
         private async Task<int> Total(string url, object body) => (await http.PostAsJsonAsync(url, body).Read<JsonElement>()).GetProperty("total").GetInt32();
         private async Task<System.Net.HttpStatusCode> Get(string url) => (await http.GetAsync(url)).StatusCode;
         private async Task<System.Net.HttpStatusCode> Post(string url, object body) => (await http.PostAsJsonAsync(url, body)).StatusCode;
+        private async Task Pdf(string url) => Assert.StartsWith("%PDF", await http.GetStringAsync(url));
         private Task<SupplierStatisticsViewModel> Figures(int id) => http.GetFromJsonAsync<SupplierStatisticsViewModel>($"SupplierMoneyTransaction/statistics/{id}");
 
         [Fact]
@@ -45,7 +40,7 @@ namespace ClientServer.Tests
             Assert.Equal(2, (await http.GetFromJsonAsync<List<object>>($"Supplier/SearchByTerm?term=Ac&includeIds={beta}")).Count);
             Assert.Equal(1, await Total("SupplierMoneyTransaction/Search", new { SupplierId = acme, FromDate = "2026-12-02" }));
             Assert.Equal(0, await Total("SupplierBankCheck/Search", new { ToDueDate = "2027-01-01" }));
-            Assert.Equal("application/pdf", (await http.GetAsync("Supplier/report")).Content.Headers.ContentType.MediaType);
+            await Pdf("Supplier/report");
         }
 
         [Fact]
@@ -65,7 +60,7 @@ namespace ClientServer.Tests
 
             await Post("CustomerBankCheck/CustomerBankCheckCollection", collect);
             Assert.Equal(1, await Total("CustomerBankCheck/Search", new { State = 1 }));
-            Assert.Equal("application/pdf", (await http.GetAsync("CustomerBankCheck/Report")).Content.Headers.ContentType.MediaType);
+            await Pdf("CustomerBankCheck/Report");
             Assert.Equal(OK, await Get($"CustomerBankCheck/CancelCustomerBankCheckCollection/{check}"));
         }
 

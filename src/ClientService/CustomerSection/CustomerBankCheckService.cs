@@ -21,25 +21,16 @@ namespace ClientService.CustomerSection
         Task<string> BankCollection(int clientId, string clientUserId);
     }
 
-    /// <summary>
-    /// A received check can be transferred to a supplier or collected; each is undone back to
-    /// received. An action on a check in another state gives null.
-    /// </summary>
-    public class CustomerBankCheckService : BaseBusinessService<CustomerBankCheck, CustomerBankCheckViewModel>, ICustomerBankCheckService
+    /// <summary>A received check is transferred to a supplier or collected, and undone back to received.</summary>
+    public class CustomerBankCheckService(ApplicationDbContext context, IMapper mapper, ISupplierMoneyTransactionService transactions)
+        : BaseBusinessService<CustomerBankCheck, CustomerBankCheckViewModel>(context, mapper), ICustomerBankCheckService
     {
-        private readonly ISupplierMoneyTransactionService transactions;
-
-        public CustomerBankCheckService(ApplicationDbContext db, IMapper mapper, ISupplierMoneyTransactionService transactions) : base(db, mapper)
-        {
-            this.transactions = transactions;
-        }
-
         public Task<SearchResponseViewModel> Search(CustomerBankCheckSearchModel model, int clientId, string clientUserId) =>
             Page<CustomerBankCheckViewModel>(Query(clientId).Where(x => (model.CustomerId == null || x.CustomerId == model.CustomerId)
                 && (model.State == null || x.State == model.State)
                 && (model.FromDueDate == null || x.DueDate >= model.FromDueDate) && (model.ToDueDate == null || x.DueDate <= model.ToDueDate)), model);
 
-        /// <summary>Changes a check of one state to another; null when there is no such check in that state.</summary>
+        /// <summary>Null when there is no such check in the state from.</summary>
         private async Task<CustomerBankCheckViewModel> Move(int id, CustomerBankCheckState from, CustomerBankCheckState to, int clientId, string clientUserId, Func<CustomerBankCheck, Task> change)
         {
             var check = await Query(clientId).FirstOrDefaultAsync(x => x.Id == id && x.State == from);

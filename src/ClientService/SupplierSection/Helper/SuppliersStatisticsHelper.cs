@@ -19,18 +19,9 @@ namespace ClientService.SupplierSection.Helper
         Task<T> Track<T>(int id, Func<int, IQueryable<int>> suppliers, Func<Task<T>> change, int clientId, string clientUserId);
     }
 
-    /// <summary>
-    /// Keeps each supplier's figures in the SupplierStatistics table: the saves and deletes of the
-    /// records they count call Update for their supplier.
-    /// </summary>
-    public class SuppliersStatisticsHelper : ISuppliersStatisticsHelper
+    /// <summary>Keeps each supplier's figures in the SupplierStatistics table.</summary>
+    public class SuppliersStatisticsHelper(ApplicationDbContext db) : ISuppliersStatisticsHelper
     {
-        private readonly ApplicationDbContext db;
-
-        public SuppliersStatisticsHelper(ApplicationDbContext db)
-        {
-            this.db = db;
-        }
 
         private static readonly Expression<Func<SupplierStatistics, SupplierStatisticsViewModel>> View = x => new SupplierStatisticsViewModel
         {
