@@ -108,15 +108,12 @@ namespace ClientService
             return mapper.Map<List<T2>>(list);
         }
 
+        /// <summary>The names of the client's records of a kind, by id.</summary>
+        protected Task<Dictionary<int, string>> Names<T>(int clientId) where T : BaseEntity =>
+            db.Set<T>().Where(x => x.ClientId == clientId).Select(x => new { x.Id, Name = EF.Property<string>(x, "Name") }).ToDictionaryAsync(x => x.Id, x => x.Name);
+
         /// <summary>One page of the query, newest first, with the count of all it found.</summary>
-        protected async Task<SearchResponseViewModel> Page<T>(IQueryable<T1> query, BaseSearchModel model)
-        {
-            return new SearchResponseViewModel
-            {
-                Total = await query.CountAsync(),
-                List = mapper.Map<List<T>>(await query.OrderByDescending(x => x.Id).Skip(model.PageIndex * model.PageSize).Take(model.PageSize).ToListAsync())
-            };
-        }
+        protected Task<SearchResponseViewModel> Page<T>(IQueryable<T1> query, BaseSearchModel model) => Page<T1, T>(query, x => x, model);
 
         /// <summary>The same page, each record made a search row (an SV_ class) before it is mapped.</summary>
         protected async Task<SearchResponseViewModel> Page<TRow, T>(IQueryable<T1> query, Expression<Func<T1, TRow>> row, BaseSearchModel model)

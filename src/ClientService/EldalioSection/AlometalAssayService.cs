@@ -44,10 +44,6 @@ namespace ClientService.EldalioSection
             return lines.Sum(l => l.TotalPrice);
         }
 
-        /// <summary>The names of the client's records of a kind, by id.</summary>
-        protected Task<Dictionary<int, string>> Names<T>(int clientId) where T : BaseEntity =>
-            db.Set<T>().Where(x => x.ClientId == clientId).Select(x => new { x.Id, Name = EF.Property<string>(x, "Name") }).ToDictionaryAsync(x => x.Id, x => x.Name);
-
         public override async Task<T2> Insert(T2 model, int clientId, string clientUserId) =>
             await Price(model, clientId) ? await base.Insert(model, clientId, clientUserId) : null;
 

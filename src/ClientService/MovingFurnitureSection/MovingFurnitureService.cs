@@ -86,7 +86,7 @@ namespace ClientService.MovingFurnitureSection
 
         private async Task<string> Report(MovingFurniture m)
         {
-            var types = await db.Set<FurnitureType>().Where(x => x.ClientId == m.ClientId).ToDictionaryAsync(x => x.Id, x => x.Name);
+            var types = await Names<FurnitureType>(m.ClientId);
             var costs = await Of<AdditionalCost>(m.AdditionalCostIds, m.ClientId);
             var status = await db.Set<MovingFurnitureStatus>().FindAsync(m.MovingFurnitureStatusId);
             return ReportHelper.Write(m.ClientId, "MovingFurniture-" + m.Id, "Moving furniture " + m.Code,

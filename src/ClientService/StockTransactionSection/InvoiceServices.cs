@@ -55,9 +55,8 @@ namespace ClientService.StockTransactionSection
             var d = await Query(clientId).FirstOrDefaultAsync(x => x.Id == id);
             if (d == null)
                 return null;
-            var rows = new List<object[]>();
-            foreach (var i in d.Items)
-                rows.Add([await Name<Product>(i.ProductId), i.Quantity, i.UnitPrice, i.Quantity * i.UnitPrice]);
+            var products = await Names<Product>(clientId);
+            var rows = d.Items.Select(i => new object[] { products.GetValueOrDefault(i.ProductId), i.Quantity, i.UnitPrice, i.Quantity * i.UnitPrice });
             var header = new List<(string, object)> { ("Code", d.Code), ("Date", d.Date), ("Stock", d.ClientStockId), ("Branch", d.ClientBranchId) };
             header.AddRange(await Parties(d));
             return ReportHelper.Write(clientId, $"{typeof(T1).Name}-{id}{form}", Regex.Replace(typeof(T1).Name, "(?<=.)([A-Z])", " $1"),

@@ -67,7 +67,7 @@ namespace ClientService.EldalioSection.UPVCSegment
 
         private async Task<(UPVCAssay, Dictionary<int, string>)> Get(int id, int clientId) =>
             (await Query(clientId).FirstOrDefaultAsync(x => x.Id == id),
-             await db.Set<UPVCUnit>().Where(x => x.ClientId == clientId).ToDictionaryAsync(x => x.Id, x => x.Name));
+             await Names<UPVCUnit>(clientId));
 
         private async Task<string> Report(UPVCAssay assay, Dictionary<int, string> units) =>
             await helper.Report(assay, "UPVC assay", ["Unit", "Width cm", "Height cm", "Count", "Price per m²", "Price"],

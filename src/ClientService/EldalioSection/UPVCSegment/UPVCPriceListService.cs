@@ -22,12 +22,8 @@ namespace ClientService.EldalioSection.UPVCSegment
         protected override IQueryable<UPVCPriceList> Query(int clientId) => base.Query(clientId).Include(x => x.Items);
 
         /// <summary>SV_UPVCPriceList rows (a list and how many units it prices) whose name holds the model's, newest first.</summary>
-        public async Task<SearchResponseViewModel> Search(UPVCPriceListSearchModel model, int clientId, string clientUserId)
-        {
-            var query = db.Set<UPVCPriceList>().Where(x => x.ClientId == clientId && (model.Name == null || x.Name.Contains(model.Name)));
-            var rows = await query.OrderByDescending(x => x.Id).Skip(model.PageIndex * model.PageSize).Take(model.PageSize)
-                .Select(x => new SV_UPVCPriceList { Id = x.Id, Code = x.Code, Name = x.Name, ItemCount = x.Items.Count }).ToListAsync();
-            return new SearchResponseViewModel { Total = await query.CountAsync(), List = mapper.Map<List<SV_UPVCPriceListViewModel>>(rows) };
-        }
+        public Task<SearchResponseViewModel> Search(UPVCPriceListSearchModel model, int clientId, string clientUserId) =>
+            Page<SV_UPVCPriceList, SV_UPVCPriceListViewModel>(base.Query(clientId).Where(x => model.Name == null || x.Name.Contains(model.Name)),
+                x => new SV_UPVCPriceList { Id = x.Id, Code = x.Code, Name = x.Name, ItemCount = x.Items.Count }, model);
     }
 }
