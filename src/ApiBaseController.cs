@@ -216,8 +216,8 @@ namespace ClientServer.Controllers
         [NonAction]
         public async Task<string> UploadFile(string path, IFormFileCollection files)
         {
-            // Always writes under client folder 3, whatever the caller's ClientId.
-            path = UploadPath(path, 3);
+            // Writes under the caller's client folder.
+            path = UploadPath(path, ClientId);
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);
 
@@ -225,10 +225,10 @@ namespace ClientServer.Controllers
             var file = files[0];
             if (file.Length > 0)
             {
-                // Empty segments are dropped, then a GUID goes before the last segment, e.g.
-                // "report.pdf" becomes "report.{guid}.pdf", so uploads with the same name do not
-                // collide.
-                var fileNameArray = file.FileName.Split('.').Where(x => x != null && x != "").ToList();
+                // Any folders in the client's name are dropped, then empty segments, then a GUID
+                // goes before the last segment, e.g. "report.pdf" becomes "report.{guid}.pdf", so
+                // uploads with the same name do not collide.
+                var fileNameArray = Path.GetFileName(file.FileName).Split('.').Where(x => x != null && x != "").ToList();
                 var length = fileNameArray.Count();
                 var fileName = string.Join(".", fileNameArray.Take(length - 1).ToArray()) + "." + Guid.NewGuid().ToString() + "." + fileNameArray[length - 1];
 

@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Net;
+using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -33,7 +35,7 @@ namespace ClientServer
                 {
                     txtEventID.Text = Settings.Default["Current_EventID"].ToString();
                     txtUserName.Text = Settings.Default["Current_Email"].ToString();
-                    txtPassword.Text = Settings.Default["Current_Pass"].ToString();
+                    txtPassword.Text = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(Settings.Default["Current_Pass"].ToString()), null, DataProtectionScope.CurrentUser));
                 }
             }
             catch (Exception)
@@ -69,9 +71,9 @@ namespace ClientServer
             {
                 LoginUser();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show("Error: " + ex.Message);
             }
         }
 
@@ -122,7 +124,7 @@ namespace ClientServer
                     PnlLoader.Visible = true;
                     ShowMessage("Please Wait...", MessageType.Loading);
                     PnlLoader.Location = new Point(0, 0);
-                    bgWorkerLoginRequest.RunWorkerAsync();
+                    bgWorkerLoginRequest.RunWorkerAsync(new[] { txtUserName.Text.Trim(), txtPassword.Text.Trim(), txtEventID.Text.Trim() });
                 }
                 else
                 {
@@ -190,9 +192,9 @@ namespace ClientServer
                 {
                     LoginUser();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show("Error: " + ex.Message);
                 }
 
             }
@@ -202,17 +204,19 @@ namespace ClientServer
         {
             try
             {
-                //use the remote service to check username password
+                //use the remote service to check username password (e.Argument: email, password, event ID, read on the UI thread)
+                string[] login = (string[])e.Argument;
+                string srvlogin = SERVICE_BASE_URL + "badgeAdminUserLogin";
+                NameValueCollection values = new NameValueCollection { { "email", login[0] }, { "password", login[1] }, { "event_code", login[2] } };
 
-                string srvlogin = SERVICE_BASE_URL + "badgeAdminUserLogin?email=" + Uri.EscapeDataString(txtUserName.Text.Trim()) + "&password=" + Uri.EscapeDataString(txtPassword.Text.Trim()) + "&event_code=" + Uri.EscapeDataString(txtEventID.Text.Trim());
-                
-                WebClient webClient = new WebClient();
-                webClient.Headers.Add("username", Misc.SERVICE_BASE_USER_NAME);
-                webClient.Headers.Add("password", Misc.SERVICE_BASE_PASSWORD);
                 byte[] bytes = null;
-
-                bytes = webClient.DownloadData(srvlogin);
-                string jsonstr = Encoding.ASCII.GetString(bytes);
+                using (WebClient webClient = new WebClient())
+                {
+                    webClient.Headers.Add("username", Misc.SERVICE_BASE_USER_NAME);
+                    webClient.Headers.Add("password", Misc.SERVICE_BASE_PASSWORD);
+                    bytes = webClient.UploadValues(srvlogin, values);
+                }
+                string jsonstr = Encoding.UTF8.GetString(bytes);
 
                 JObject JsonData = JObject.Parse(jsonstr);
 
@@ -222,9 +226,9 @@ namespace ClientServer
                     string userinfolist = JsonData.GetValue("user_info").ToString();
 
                     Settings.Default["UserInfo"] = jsonstr;
-                    Settings.Default["Current_EventID"] = txtEventID.Text.Trim();
-                    Settings.Default["Current_Pass"] = txtPassword.Text.Trim();
-                    Settings.Default["Current_Email"] = txtUserName.Text.Trim();
+                    Settings.Default["Current_EventID"] = login[2];
+                    Settings.Default["Current_Pass"] = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(login[1]), null, DataProtectionScope.CurrentUser));
+                    Settings.Default["Current_Email"] = login[0];
                     Settings.Default["Last_Login"] = DateTime.Now.ToString();
                     Settings.Default["Current_IP"] = JsonData.GetValue("ip_address").ToString();
                     Settings.Default.Save();
@@ -251,6 +255,7 @@ namespace ClientServer
             }
             catch (Exception ex)
             {
+                this.Invoke((MethodInvoker)(() => lbLoadingBack_LinkClicked(null, null)));
                 MessageBox.Show("Error: " + ex.Message);
             }
         }

@@ -41,6 +41,13 @@ namespace ClientServer.Desktop.Tests
             Settings.Default.Reload();
             Assert.Equal("operator@example.com", Settings.Default.Current_Email);
             Assert.True(DateTime.Now - Convert.ToDateTime(Settings.Default.Last_Login) < TimeSpan.FromMinutes(1));
+            Assert.Contains("Opérateur", Settings.Default.UserInfo);
+            // The password is kept protected, and still fills the next sign-in.
+            Assert.DoesNotContain("secret", Settings.Default.Current_Pass);
+            using (LoginForm next = new LoginForm())
+            {
+                Assert.Equal("secret", next.Controls.Find("txtPassword", true)[0].Text);
+            }
         }
 
         [Fact]

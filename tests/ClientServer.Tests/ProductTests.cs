@@ -62,5 +62,12 @@ public class ProductTests(WebFixture web)
         var sheet = (await Post<Page>("ProductPrice/Search", new { Term = "A1" })).List[0].Prices;
         Assert.Equal([10, 5, 5, 9], sheet.Select(x => x.Price).Concat(sheet.Select(x => x.SellingCommission)));
         Assert.Equal(HttpStatusCode.BadRequest, (await http.PostAsync("ProductPrice/UploadSellingCommission", null)).StatusCode);
+
+        // A name with a folder is saved by its file name, in the uploading client's own folder.
+        var (clientId, start) = (web.NewClientId(), DateTime.UtcNow.AddSeconds(-1));
+        var upload = await web.Client(clientId, "ProductPrice.UploadSellingCommission").PostAsync("ProductPrice/UploadSellingCommission",
+            new MultipartFormDataContent { { new ByteArrayContent(zip.ToArray()), "f", "sheets/c.xlsx" } });
+        Assert.Equal(HttpStatusCode.OK, upload.StatusCode);
+        Assert.Contains(Directory.GetFiles(Path.Combine("wwwroot", $"{clientId}", "SellingCommission"), "c.*.xlsx"), f => File.GetLastWriteTimeUtc(f) >= start);
     }
 }

@@ -47,9 +47,8 @@ namespace ClientServer.Controllers.EldalioSection.UPVCSegment.UPVCSettings
                         // "7.upvc-unit-file.15.".
                         azurePath = await UploadToAzure(_azureConnectionString, AzureContainerPublic, filePath, $"{this.ClientId}.upvc-unit-file.{UPVCUnitId}.");
                     }
-                    // Reads .Value, so a null result from the service throws and is returned as a
-                    // 400 by the catch.
-                    var isUploaded = (await ser.UpdateUPVCUnitImage(oid, azurePath, fileName, ClientId, ClientUserId)).Value;
+                    // A null result from the service (no such unit) counts as not updated.
+                    var isUploaded = await ser.UpdateUPVCUnitImage(oid, azurePath, fileName, ClientId, ClientUserId) == true;
 
                     if (isUploaded)
                     {
