@@ -38,9 +38,8 @@ namespace ClientServer.Controllers
         /// </summary>
         private int GetClientId()
         {
-            var success = int.TryParse(User.FindFirst("ClientId")?.Value, out int clientId);
-            if (success)
-                return int.Parse(User.FindFirst("ClientId")?.Value);
+            if (int.TryParse(User.FindFirst("ClientId")?.Value, out int clientId))
+                return clientId;
             throw new System.Exception("Error In Read ClientId From Token");
         }
 
@@ -175,7 +174,7 @@ namespace ClientServer.Controllers
             // The public blob access policy is applied only when this call actually created the
             // container (status 201), never to a container that already existed.
             var containerResult = await container.CreateIfNotExistsAsync();
-            if (containerResult != null && containerResult.GetRawResponse().Status == 201)
+            if (containerResult != null && containerResult.GetRawResponse().Status == StatusCodes.Status201Created)
                 await container.SetAccessPolicyAsync(Azure.Storage.Blobs.Models.PublicAccessType.Blob);
 
             var fileName = prefixFileName + Path.GetFileName(fullName);

@@ -86,26 +86,26 @@ namespace ClientServer
             bool isValid = true;
 
             /* Validation of Email */
-            bool EmailMatch = Regex.IsMatch(txtUserName.Text.ToString().Trim(), @"\A(?:[a-z0-9!#$%&'*+/=?^_`{|}~-]+(?:\.[a-z0-9!#$%&'*+/=?^_`{|}~-]+)*@(?:[a-z0-9](?:[a-z0-9-]*[a-z0-9])?\.)+[a-z0-9](?:[a-z0-9-]*[a-z0-9])?)\Z");
+            bool EmailMatch = Regex.IsMatch(txtUserName.Text.Trim(), @"\A(?:[a-z0-9!#$%&'*+/=?^_`{|}~-]+(?:\.[a-z0-9!#$%&'*+/=?^_`{|}~-]+)*@(?:[a-z0-9](?:[a-z0-9-]*[a-z0-9])?\.)+[a-z0-9](?:[a-z0-9-]*[a-z0-9])?)\Z");
             if (!EmailMatch)
             {
                 strValidationResult = strValidationResult + "Please Enter a valid Email Address" + System.Environment.NewLine;
                 isValid = false;
             }
 
-            if (!(txtPassword.Text.ToString().Trim().Length > 0))
+            if (!(txtPassword.Text.Trim().Length > 0))
             {
                 strValidationResult = strValidationResult + "Please Enter Password." + System.Environment.NewLine;
                 isValid = false;
             }
 
-            if (!(txtEventID.Text.ToString().Trim().Length > 0))
+            if (!(txtEventID.Text.Trim().Length > 0))
             {
                 strValidationResult = strValidationResult + "Please Enter Event ID." + System.Environment.NewLine;
                 isValid = false;
             }
 
-            if (!Regex.IsMatch(txtEventID.Text.ToString().Trim(), "^[0-9-]*$"))
+            if (!Regex.IsMatch(txtEventID.Text.Trim(), "^[0-9-]*$"))
             {
                 strValidationResult = strValidationResult + "Please Enter Numbers only.";
                 isValid = false;
